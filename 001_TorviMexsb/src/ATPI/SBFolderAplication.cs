@@ -1,0 +1,51 @@
+using CefSharp.DevTools.WebAudio;
+using TorviMex.sb.Instalize;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace TorviMex.sb.ATPI;
+class SBFolderAplication
+{
+    /// <summary>
+    /// Collects files one level down from the application path, leaving out files directly in it;
+    /// on error, logs and returns what was gathered so far.
+    /// </summary>
+    public List<string> get()
+    {
+        List<string> directories_none = new List<string>();
+        InstalizeManager installizeManger = new();
+        Logging logging = new();
+
+
+        try
+        {
+
+            string directory_path = installizeManger.GetAplicationPath();
+            var directories = Directory.GetDirectories(directory_path);
+            
+
+            for (int i = 0;  i < directories.Length; i++)
+            {
+                var directoriess = Directory.GetFiles(directories[i]);
+
+                foreach (string file in directoriess)
+                {
+                    directories_none.Add(file);
+                }
+            }
+
+        }
+        catch (Exception ex)
+        {
+            logging.Error(ex.Message);
+        }
+
+        return directories_none;
+    }
+
+    public double version()
+    {
+        return 1;
+    }
+}

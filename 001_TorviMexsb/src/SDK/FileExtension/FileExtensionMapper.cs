@@ -1,0 +1,9 @@
+namespace TorviMex.sb.SDK.FileExtension;
+
+class FileExtensionMapper
+{
+    public bool MapExtension()
+    {
+        return true;
+    }
+}

@@ -1,0 +1,17 @@
+using CefSharp;
+using System.IO;
+
+namespace TorviMex.SBWindow
+{
+    /// <summary>
+    /// A CefSharp ResourceHandler answers resource requests for the embedded browser itself instead
+    /// of the network.
+    /// </summary>
+    public class CustomProtocolSchemeHandler : ResourceHandler
+    {
+        public bool IsRequestedPathInsideFolder(DirectoryInfo path, DirectoryInfo folder)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TorviMex.sb.SDK.FireWall
+{
+    class FirewallSetup
+    {
+        public bool Setup()
+        {
+
+            return true;
+        }
+    }
+}

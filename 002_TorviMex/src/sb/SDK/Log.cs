@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Serilog;
+
+using WebSocketSharp;
+
+namespace TorviMex.sb.SDK
+{
+    /// <summary>
+    /// The <c>Log</c> class provides static methods for logging messages with different severity levels.<br />
+    /// It can be used to log information, warnings, and errors.<br />
+    /// You can call the static <c>Information</c> method to log an information message (e.g., <c>Information("message")</c>),<br />
+    /// Call the static <c>Warning</c> method to log a warning message (e.g., <c>Warning("message")</c>).<br />
+    /// Call the static <c>Error</c> method to log an error message (e.g., <c>Error("message")</c>).<br />
+    /// </summary>
+    public class Log
+    {
+ 
+
+        /// <summary>
+        /// Enables or disables debugging mode. 
+        /// </summary>
+        public static void IsDebug(bool debug)
+        {
+            if (debug == true)
+                GetLogger();
+        }
+
+        /// <summary>
+        /// Records information about the execution of actions. Useful in the phase of configuring and launching the mod.
+        /// </summary>
+        public static Serilog.ILogger GetLogger()
+        {
+            
+            // Builds a new logger on every call; the caller owns it and must dispose it to flush
+            // and release the log file.
+            return new Serilog.LoggerConfiguration()
+                .MinimumLevel.Debug()
+                .WriteTo.File("TorviMex.log")
+                .WriteTo.Console()
+                .CreateLogger();
+        }
+
+
+        /// <summary>
+        /// No MinimumLevel is set, so Serilog's Information default applies. Daily rolling names
+        /// the file TorviMex plus a yyyyMMdd stamp before .log, which is not the TorviMex.log
+        /// that GetLogger writes.
+        /// </summary>
+        public static void SInformation(string message)
+        {
+            new Serilog.LoggerConfiguration()
+                .WriteTo.File("TorviMex.log",rollingInterval: Serilog.RollingInterval.Day)
+                .WriteTo.Console()
+                .CreateLogger()
+                .Information(message);
+        }
+        public static void SInfo(string message)
+        {
+            new Serilog.LoggerConfiguration()
+              .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+              .WriteTo.Console()
+              .CreateLogger()
+              .Information(message);
+        }
+
+        /// <summary>
+        /// Same configuration as SInformation, but needs an instance of Log.
+        /// </summary>
+        public void Information(string message)
+        {
+              new Serilog.LoggerConfiguration()
+             .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+             .WriteTo.Console()
+             .CreateLogger()
+             .Information(message);
+        }
+        public void Info(string message)
+        {
+            new Serilog.LoggerConfiguration()
+          .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+          .WriteTo.Console()
+          .CreateLogger()
+          .Information(message);
+        }
+
+
+        /// <summary>
+        /// Builds and uses a new logger for this one message, with the same daily-rolling file as
+        /// SInformation.
+        /// </summary>
+        public static void Debug(string message)
+        {
+           new Serilog.LoggerConfiguration()
+         .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+         .WriteTo.Console()
+         .CreateLogger()
+         .Information(message);
+        }
+
+        public static void SWarning(string message)
+        {
+        }
+
+        public static void SWarn(string message)
+        {
+        }
+
+        public void Warning(string message)
+        {
+        }
+
+        public void Warn(string message)
+        {
+        }
+
+
+        public static void SError(string message)
+        {
+        }
+
+        public void Error(string message)
+        {
+        }
+
+
+        public static void SFatal(string message)
+        {
+        }
+
+        public void Fatal(string message)
+        {
+        }
+
+
+        public static void SVerbose(string message)
+        {
+        }
+
+        public void Verbose(string message)
+        {
+        }
+    }
+
+}

@@ -1,0 +1,36 @@
+using System.Diagnostics;
+using static TorviMex.sb.SDK.ExceptionSB.ExceptionSBAbstract;
+
+namespace TorviMex.sb.SDK.Systems
+{
+    internal class ApplicationInformation
+    {
+        public static bool IsApplicationRunning(string processName) {
+            // Names are given without ".exe". Any process with that name counts, including the
+            // calling one.
+            var process = Process.GetProcessesByName(processName);
+            return process.Length > 0;
+        }
+        public static bool IsTorviMexRunning()
+        {
+            bool isRunning = false;
+            // Any process named dotnet matches, so another .NET app hosted by dotnet also gives
+            // true. A process started from its own executable carries that file's name and is not
+            // found here.
+            string processName =  "dotnet";
+            Process[] processes = Process.GetProcessesByName(processName);
+            if (processes.Length > 0)
+            {
+                Debugger.Log("The application is running");
+                isRunning= true;
+               
+
+            }
+            else
+            {
+                Debugger.Log("The application is not running");
+            }
+            return isRunning;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TorviMex.sb.ATPI.Sound
+{
+    /// <summary>
+    /// Wasapi has an empty body.
+    /// </summary>
+    internal class WasapiExample
+    {
+        public void Wasapi()
+        {
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using TorviMex.sb.FileSystem.scheme;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Windows.Forms;
+
+namespace TorviMex.sb.FileSystem
+{
+    /// <summary>
+    /// Folder scanning and file helpers. Most methods let IO exceptions propagate.
+    /// </summary>
+    internal class FileSystemSB
+    {
+        public int version() => 1;
+
+        public List<string> ScanSB(string path, string pattern = "*.*",SearchOption option = SearchOption.AllDirectories)
+        {
+            return Directory.GetFiles(path,pattern,option).ToList<string>();
+        }
+
+        public List<string> ScanFile(string path,string scheme = "*.*",SearchOption option = SearchOption.TopDirectoryOnly)
+        {
+            List<string> sb = new List<string>();
+
+            // Lists only the files two levels down, following the first subfolder each time.
+            // scheme and option are ignored, and it throws when a level has no subfolder.
+            foreach (string subdirectory in Directory.GetFiles(Directory.GetDirectories(Directory.GetDirectories(path)[0])[0]))
+            {
+                sb.Add(subdirectory);
+            }
+
+            return sb;
+        }
+
+        /// <summary>
+        /// regexp is ignored; only immediate subfolders are returned.
+        /// </summary>
+        public List<string> ScanDir(string path, string regexp = "*")
+        {
+            List<string> sb = new List<string>();
+
+            foreach (string subdirectory in Directory.GetDirectories(path))
+            {
+                sb.Add(subdirectory);
+            }
+
+            return sb;
+        }
+
+        public DirectoryInfo[] ScanAllDir(string path, string pattern = "*", SearchOption option = SearchOption.TopDirectoryOnly)
+        {
+            DirectoryInfo[] directories = new DirectoryInfo(path).GetDirectories(pattern, option);
+            return directories;
+        }
+
+        //Get All Drives
+        public Array GetDrivesInfo()
+        {
+            DriveInfo[] sb = DriveInfo.GetDrives();
+
+            return sb;
+        }
+
+        //Get Dir INFO
+        public SchemeDirInfo GetDirInfo(string path)
+        {
+            DirectoryInfo dir = new DirectoryInfo(path);
+
+            return new SchemeDirInfo() { Filename = dir.Name,Path = dir.FullName,creationTime = dir.CreationTime, updateTime = dir.LastWriteTime, lastChangeTime = dir.LastAccessTime,fileSystem = 1 };
+        }
+
+        //Get File INFO
+        public SchemeFileInfo GetFileInfo(string path) {
+            // Uses DirectoryInfo for a file too. The name and timestamps still resolve, and
+            // fileSystem 2 marks the entry as a file.
+            DirectoryInfo dir = new DirectoryInfo(path);
+
+            return new SchemeFileInfo() { Filename = dir.Name, Path = dir.FullName, creationTime = dir.CreationTime, updateTime = dir.LastWriteTime, lastChangeTime = dir.LastAccessTime, fileSystem = 2 };
+        }
+
+        public string ReadFile(string filePath)
+        {
+            try
+            {
+                if (isFileAvaliable(filePath))
+                {
+                    return File.ReadAllText(filePath);
+                }
+
+                // A missing file returns a JSON status string, while an exception returns plain
+                // text. Callers receive text either way.
+                return @"{""status"":""While request api message access file not found""}";
+            }
+            catch(Exception e) {
+                return "While request api message access file not found";
+            }
+        }
+
+        public bool isFileAvaliable(string filePath)
+        {
+            return File.Exists(filePath);
+        }
+
+
+        public bool SaveToFile(string filePath, string data)
+        {
+            try {
+                // Creates or truncates the file before writing, so a failed write leaves an empty
+                // file.
+                File.Create(filePath).Dispose();
+
+                StreamWriter stream = new StreamWriter(filePath);
+                stream.Write(data);
+                stream.Close();
+
+                return File.Exists(filePath);
+            } catch(Exception e) {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using ZallaBex.Domain.Log.Base.ZallaBex.Domain;
+
+namespace TorviMex
+{
+    /// <summary>
+    /// App.xaml 的互動邏輯
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+    }
+}

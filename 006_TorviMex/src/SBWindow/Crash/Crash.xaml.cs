@@ -1,0 +1,218 @@
+using Newtonsoft.Json;
+using TorviMex.Config;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows;
+using static TorviMex.BaseCommands;
+using static TorviMex.ScreenActions;
+using System.Windows.Forms;
+using System.Diagnostics;
+using Application = System.Windows.Application;
+
+namespace TorviMex.SBWindow.Crash
+{
+    /// <summary>
+    /// Logika interakcji dla klasy Crash.xaml
+    /// </summary>
+    public partial class Crash : Window
+    {
+        public string Data { get; set; }
+        public string StackTrace { get; set; }
+        public Exception? InnerException { get; set; }
+        public IDictionary? DataDictionary { get; set; }
+        public string HelpLink { get; set; }
+        public MethodBase? TargetSite { get; set; }
+        public Crash()
+        {
+            InitializeComponent();
+        }
+
+        public void SetErrorData(string data, string StackTrace, Exception? InnerException, IDictionary? Data, string HelpLinkInnerException, MethodBase? TargetSite)
+        {
+            this.Data = data;
+            this.StackTrace = StackTrace;
+            this.InnerException = InnerException;
+            this.DataDictionary = Data;
+            this.HelpLink = HelpLinkInnerException;
+            this.TargetSite = TargetSite;
+            RunCrashEroorReporting(data, StackTrace, InnerException, Data, HelpLinkInnerException, TargetSite);
+
+            viewErrorName.Text = data.ToString();
+        }
+
+        private void Not_Send(object sender, RoutedEventArgs e)
+        {
+            Application.Current.Shutdown();
+        }
+
+        private void Restart(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Forms.Application.Restart();
+            Application.Current.Shutdown();
+
+        }
+
+        private void Send(object sender, RoutedEventArgs e)
+        {
+            SendButton.Opacity = 0.75;
+            SendButton.IsEnabled = false;
+            SendButton.Content = "Telemetria Wysłana";
+        }
+
+
+
+        public void RunCrashEroorReporting(string data, string StackTrace, Exception? InnerException, IDictionary? Data, string HelpLinkInnerException, MethodBase? TargetSite)
+        {
+            this.Data = data;
+            this.StackTrace = StackTrace;
+            this.HelpLink = HelpLinkInnerException;
+            string appName = @"C:\Users\example_user\source\repos\TorviMexErrorReporting\bin\Release\net6.0-windows10.0.17763.0\TorviMexErrorReporting.exe";
+            string arguments = this.ToBase64JsonString();
+
+            Thread thread = new Thread(() =>
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo();
+                startInfo.FileName = appName;
+                startInfo.Arguments = arguments;
+
+                Process exProcess = new Process();
+                exProcess.StartInfo = startInfo;
+                exProcess.Start();
+            });
+            thread.Start();
+        }
+
+
+
+        public String ToBase64JsonString()
+        {
+            string jsonString = JsonConvert.SerializeObject(this);
+            string base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonString));
+            Random random = new Random();
+
+            string str = "";
+            char[] buduj = new char[4];
+            for (int i = 0; i < 4; i++)
+            {
+                buduj[i] = (char)random.Next(65, 91);
+            }
+            str = new string(buduj);
+
+
+            return str+base64String+str;
+        }
+    }
+
+
+    class CrashReport
+    {
+        public string Data { get; set; }
+        public string StackTrace { get; set; }
+        public Exception? InnerException { get; set; }
+        public IDictionary? DataDictionary { get; set; }
+        public string HelpLink { get; set; }
+        public MethodBase? TargetSite { get; set; }
+
+        public void RunCrashEroorReporting(string data, string StackTrace, Exception? InnerException, IDictionary? Data, string HelpLinkInnerException, MethodBase? TargetSite,string UserAgent)
+        {
+            this.Data = data;
+            this.StackTrace = StackTrace;
+            this.HelpLink = HelpLinkInnerException;
+            string appName = GetCrashRepoertPathOrDefault();
+            string arguments = this.ToBase64JsonString(UserAgent);
+
+            Thread thread = new Thread(() =>
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo();
+                startInfo.FileName = appName;
+                startInfo.Arguments = arguments;
+
+                Process exProcess = new Process();
+                exProcess.StartInfo = startInfo;
+                exProcess.Start();
+            });
+            thread.Start();
+        }
+
+
+
+        public String ToBase64JsonString(string UserAgent)
+        {
+            
+            string jsonString = JsonConvert.SerializeObject(this);
+            Config.Config config = new Config.Config();
+            jsonString = JsonConvert.SerializeObject(new Dictionary<string, object>()
+            {
+                {"sb_version", config.Version },
+                {"name",config.UserInformation },
+                {"id",config.UserInformationBoardID },
+                {"debug",config.IsDebug },
+                {"type","app" },
+                { "data", jsonString.ToString() },
+                {"user_agent",UserAgent ?? "" }
+            });
+            string base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonString));
+            Random random = new Random();
+
+            char[] _prefix = new char[4];
+            char[] _sufix = new char[4];
+            for (int i = 0; i < 4; i++)
+            {
+                _prefix[i] = (char)random.Next(65, 91);
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                _sufix[i] = (char)random.Next(65, 91);
+            }
+
+            string str= new string(_prefix) + base64String + new string(_sufix);
+
+            str= Convert.ToBase64String(Encoding.UTF8.GetBytes(str));
+            return str;
+        }
+
+        private string GetCrashRepoertPathOrDefault() 
+        {
+            sb.Instalize.InstalizeManager instalize_manager = new(null, true);
+            string CrashReportClient = "TorviMexErrorReporting.exe";
+            string stable_path = @"D:\repos\TorviMexErrorReporting\bin\Release\net6.0-windows10.0.17763.0\TorviMexErrorReporting.exe";
+
+            var processes = System.Diagnostics.Process.GetProcessesByName(Path.GetFileNameWithoutExtension(CrashReportClient));
+            if (processes.Length > 0)
+            {
+                foreach (var process in processes)
+                {
+                    Path.GetFileName(process.MainModule.FileName);
+                    return process.MainModule.FileName;
+                }
+            }
+            
+            if(instalize_manager.GetAplicationFromStartupPath() == null)
+            {
+                return instalize_manager.GetAplicationPath()+ CrashReportClient;
+            }
+            return stable_path;
+
+        }
+        public static bool Crash(Exception exception,string? browserUserAgent= null , bool? stopTorviMexApplication=false) 
+        {
+            try
+            {
+
+                new CrashReport().RunCrashEroorReporting(exception.Message, exception.StackTrace, exception.InnerException, exception.Data, exception.HelpLink, exception.TargetSite, browserUserAgent);
+                System.Windows.Application.Current.Shutdown();
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+                return false;
+            }
+        }
+    }
+}

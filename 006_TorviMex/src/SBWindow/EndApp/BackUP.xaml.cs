@@ -1,0 +1,166 @@
+using TorviMex.sb.ATPI.SoftwareController.Aplication;
+using TorviMex.sb.Instalize;
+using TorviMex.sb.SDK;
+using TorviMex.sb.SDK.BackUp;
+using TorviMex.sb.SDK.FileSystem;
+using TorviMex.sb.SDK.Information;
+using TorviMex.SBWindow.Configurator;
+using TorviMex.sb.SDK.Systems;
+using TorviMex.SBWindow.LoginWindow;
+using System.Diagnostics;
+using System.Media;
+using System.Windows;
+using System.Windows.Interop;
+using static System.Formats.Asn1.AsnWriter;
+using static System.Net.WebRequestMethods;
+using System.Windows.Controls;
+using TorviMex.SBWindow.Crash;
+
+namespace TorviMex.SBWindow.EndApp
+{
+    public partial class BackUp : Window
+    {
+        public BackUp()
+        {
+            try
+            {
+                InitializeComponent();
+                // Subskrypcja zdarzenia Loaded
+                this.Loaded += BackUP_Loaded;
+
+            }
+            catch (Exception MadeError)
+            {
+                AlertManager.Error(MadeError.Message.ToString(), "Error");
+            }
+        }
+
+        private async void BackUP_Loaded(object sender, RoutedEventArgs e)
+        {
+            // The profile and temp folder paths come from this manager; only they are needed here.
+            var p = new InstalizeManager(null, false);
+            BackUpManger BackUpManger = new BackUpManger(p.GetProfileFolderPath(), p.GetProfileTempFolderPath());
+
+            // The bar starts indeterminate in the XAML and switches to 0..100 once checking
+            // begins.
+            progressBar.IsIndeterminate = false;
+            progressBar.Value = 0;
+
+            // Only exceptions raised while starting the task land here; errors inside the
+            // background work are not caught by this block.
+            try
+            {
+                // Startuj sprawdzanie i przywracanie w tle
+                _ = Task.Run(async () =>
+                {
+                    // Runs off the UI thread, so every control change below goes through the
+                    // dispatcher.
+                    if (BackUpManger.CheckBackUpIsSet())
+                    {
+
+                        Application.Current.Dispatcher.Invoke(() =>
+                        {
+                            updateStatus.Content = "backup is avaliable";
+                        });
+
+
+                        // Restoring happens only when a backup exists and the profile data is
+                        // missing; all other paths open the main window at once.
+                        if (!BackUpManger.CheckDataIsSet())
+                        {
+
+                            Application.Current.Dispatcher.Invoke(() =>
+                            {
+                                updateStatus.Content = "recovery data from backup";
+                            });
+
+
+                            // The callback waits one second, then opens the main window, which
+                            // leaves the last status visible briefly.
+                            BackUpManger.CheckFilesIsExistAndIsLarge(progressBar, fileName, updateStatus, () =>
+                            {
+                                Thread.Sleep(1000);
+                                LunchTorviMex();
+                            });
+                        }
+                        else
+                        {
+
+                            Application.Current.Dispatcher.Invoke(() =>
+                            {
+                                updateStatus.Content = "verification completed";
+
+                                progressBar.Value = 100;
+                                LunchTorviMex();
+                            });
+
+                        }
+                    }
+                    else
+                    {
+                        Application.Current.Dispatcher.Invoke(() =>
+                        {
+                            updateStatus.Content = "verification completed";
+
+                            progressBar.Value = 100;
+                            LunchTorviMex();
+                        });
+
+                    }
+                });
+            }
+            catch (Exception error)
+            {
+                new CrashReport().RunCrashEroorReporting(error.Message, error.StackTrace, error.InnerException, error.Data, error.HelpLink, error.TargetSite, "");
+                Application.Current.Shutdown();
+            }
+        }
+
+        /// <summary>
+        /// Must run on the UI thread; the main window is shown before this window closes, so the
+        /// app always has an open window and does not shut down in between.
+        /// </summary>
+        public void LunchTorviMex()
+        {
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+
+                var wind = new sb.Window.TorviMexs();
+
+                wind.Owner = null;
+                wind.Show();
+
+                var existingWindow = Application.Current.Windows.OfType<BackUp>().FirstOrDefault();
+                existingWindow?.Close();
+
+
+
+                // Set after the backup window closes so the shown window becomes the application's
+                // main window.
+                Application.Current.MainWindow = wind;
+
+            }
+            );
+        }
+
+        // Metoda do aktualizacji statusu
+        public void UpdateStatus(string message = null)
+        {
+
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+
+                // The message argument is ignored; the label always shows the same text.
+                updateStatus.Content = "recovery completed";
+
+            }
+            );
+        }
+
+        public static void ExecuteAction(Action action)
+        {
+            action.Invoke();
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+using System.Net.Sockets;
+
+namespace TorviMex.sb.ATPI.TESTY
+{
+    /// <summary>
+    /// Empty class.
+    /// </summary>
+    class rozpoznanierozmuwcy
+    {
+    }
+}

@@ -1,0 +1,274 @@
+using TorviMex.sb.FileSystem.scheme;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace TorviMex.sb.FileSystem
+{
+    /// <summary>
+    /// File helpers for scripts. Most methods return null (or false) on any failure instead of
+    /// throwing, so callers must check the result.
+    /// </summary>
+    class FileSystemSB
+    {
+        private Array errors;
+
+        public int version()
+        {
+            return 1;
+        }
+        /// <summary>
+        /// Recursive by default. One unreadable subfolder anywhere in the tree aborts the whole
+        /// scan and yields null.
+        /// </summary>
+        public List<String> ScanSB(String path, String pattern = "*.*", SearchOption option = SearchOption.AllDirectories)
+        {
+            try
+            {
+                return Directory.GetFiles(path, pattern, option).ToList();
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// A null pattern becomes "*". On Windows "*.*" also matches names without an extension.
+        /// </summary>
+        public List<String> ScanFile(String path, String scheme = "*.*", SearchOption option = SearchOption.TopDirectoryOnly)
+        {
+
+            try
+            {
+                if (scheme is null) scheme = "*";
+                return Directory.GetFiles(path, scheme, option).ToList();
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Despite the parameter name, this takes a file-system wildcard, not a regular expression.
+        /// Only direct subfolders are listed.
+        /// </summary>
+        public List<String> ScanDir(String path, String regexp = "*")
+        {
+
+            try
+            {
+                if (regexp is null) regexp = "*";
+                return Directory.GetDirectories(path, regexp, SearchOption.TopDirectoryOnly).ToList();
+            }
+            catch (Exception ex)
+            {
+
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Returns all direct subfolders of path, or null on failure.
+        /// </summary>
+        public DirectoryInfo[] ScanAllDir(String path, String pattern = "*", SearchOption option = SearchOption.TopDirectoryOnly)
+        {
+
+            try
+            {
+                DirectoryInfo dir = new DirectoryInfo(path);
+                return dir.GetDirectories();
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+        public Array GetDrivesInfo()
+        {
+            // Drive properties other than name, type and root throw on a drive that is not ready,
+            // such as an empty card reader. That is why each one is guarded by IsReady and filled
+            // with zero or "Unknown".
+            Array drives = DriveInfo.GetDrives().Select(drive =>
+            {
+                try
+                {
+                    return new
+                    {
+                        Name = drive.Name,
+                        Type = drive.DriveType.ToString(),
+                        Format = drive.IsReady ? drive.DriveFormat : "Unknown",
+                        TotalSize = drive.IsReady ? Convert.ToInt64(drive.TotalSize) : 0,
+                        FreeSpace = drive.IsReady ? Convert.ToInt64(drive.TotalFreeSpace) : 0,
+                        IsReady = drive.IsReady,
+                        Label = drive.IsReady ? drive.VolumeLabel : "Unknown",
+                        Root = drive.RootDirectory.FullName,
+                        AvaliableSpace = drive.IsReady ? Convert.ToInt64(drive.AvailableFreeSpace) : 0
+                    };
+                }
+                catch
+                {
+                    // Must keep exactly the same property names, order and types (hence 0L) as the
+                    // object above, or the lambda has no single anonymous return type.
+                    return new
+                    {
+                        Name = drive.Name,
+                        Type = drive.DriveType.ToString(),
+                        Format = "Unknown",
+                        TotalSize = 0L,
+                        FreeSpace = 0L,
+                        IsReady = false,
+                        Label = "Unknown",
+                        Root = "Unknown",
+                        AvaliableSpace = drive.IsReady ? Convert.ToInt64(drive.AvailableFreeSpace) : 0
+                    };
+                }
+            }).ToArray();
+
+            return drives;
+        }
+
+
+        public SchemeDirInfo GetDirInfo(String path)
+        {
+            try
+            {
+                // For a drive root such as "C:\\" Parent is null, so building the object throws
+                // and the method returns null.
+                DirectoryInfo file = new DirectoryInfo(path);
+                SchemeDirInfo schemeDirInfo = new SchemeDirInfo
+                {
+                    Name = file.Name.ToString(),
+                    CreationTime = file.CreationTime.ToString(),
+
+                    CreationTimeUtc = file.CreationTimeUtc.ToString(),
+
+                    Exists = Convert.ToBoolean(file.Exists),
+                    Extension = file.Extension.ToString(),
+                    FullName = file.FullName.ToString(),
+                    LastAccessTime = file.LastAccessTime.ToString(),
+
+                    LastAccessTimeUtc = file.LastAccessTimeUtc.ToString(),
+
+                    LastWriteTime = file.LastWriteTime.ToString(),
+
+                    LastWriteTimeUtc = file.LastWriteTimeUtc.ToString(),
+
+                    Parent = file.Parent.ToString(),
+                    Root = file.Root.ToString(),
+                };
+                return schemeDirInfo;
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+
+
+        public SchemeFileInfo GetFileInfo(String path)
+        {
+            try
+            {
+                // Length throws for a missing file or a directory, so a non-null result always has
+                // Exists true.
+                FileInfo file = new FileInfo(path);
+
+                // The int cast wraps for files larger than int.MaxValue bytes (about 2 GiB),
+                // giving a wrong or negative Length.
+                SchemeFileInfo schemeFileInfo = new SchemeFileInfo
+                {
+                    Name = file.Name.ToString(),
+                    CreationTime = file.CreationTime.ToString(),
+
+                    CreationTimeUtc = file.CreationTimeUtc.ToString(),
+
+                    Directory = file.Directory.ToString(),
+
+                    DirectoryName = file.DirectoryName.ToString(),
+
+                    Exists = Convert.ToBoolean(file.Exists),
+                    Extension = file.Extension.ToString(),
+                    FullName = file.FullName.ToString(),
+
+                    IsReadOnly = Convert.ToBoolean(file.IsReadOnly),
+                    LastAccessTime = file.LastAccessTime.ToString(),
+
+                    LastAccessTimeUtc = file.LastAccessTimeUtc.ToString(),
+
+                    LastWriteTime = file.LastWriteTime.ToString(),
+
+                    LastWriteTimeUtc = file.LastWriteTimeUtc.ToString(),
+
+
+                    Length = (int)file.Length
+                };
+                return schemeFileInfo;
+            }
+            catch (Exception ex)
+            {
+                var FileInfo = new FileInfo(path);
+                return null;
+            }
+        }
+
+        public string ReadFile(string filePath)
+        {
+            try
+            {
+                // Null is returned for every read failure, including a missing file, so callers
+                // cannot tell "missing" from "unreadable".
+                return File.ReadAllText(filePath);
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+        public bool isFileAvaliable(string filePath)
+        {
+            try
+            {
+                // Also false for a directory or a malformed path.
+                return File.Exists(filePath);
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+        public Boolean SaveToFile(string filePath, string data)
+        {
+            try
+            {
+                // Overwrites an existing file. A missing parent folder raises
+                // DirectoryNotFoundException, which the IOException branch reports; every failure
+                // returns false.
+                File.WriteAllText(filePath, data);
+
+                Console.WriteLine("Dane zapisane pomyślnie.");
+                return true;
+            }
+            catch (IOException ex)
+            {
+                Console.WriteLine("Błąd we/wy podczas zapisywania pliku: " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                Console.WriteLine("Brak dostępu do zapisu pliku: " + ex.Message);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Nieoczekiwany błąd podczas zapisywania pliku: " + ex.Message);
+            }
+            return false;
+        }
+
+
+    }
+}

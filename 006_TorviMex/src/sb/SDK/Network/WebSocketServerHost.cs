@@ -1,0 +1,70 @@
+using TorviMex.sb.SDK.Algorithm.Exif;
+using TorviMex.sb.SDK.Browser;
+using TorviMex.sb.SDK.Information;
+using System;
+
+namespace TorviMex.sb.SDK.Network
+{
+    using TorviMex.SBWindow.Browser.HWND;
+    using System;
+    using System.Windows;
+    using WebSocketSharp.Net;
+    using WebSocketSharp.Server;
+    using TorviMex.sb.SDK.Plugin.Api;
+    using TorviMex.sb.SDK.Legacy;
+    using System.Windows.Threading;
+    using TorviMex.sb.SDK.Algorithm;
+
+    public class WebSocketServerHost
+    {
+        public WebSocketClientList webSocketClientList = new WebSocketClientList();
+
+
+        /// <summary>
+        /// WebSocket 服务
+        /// </summary>
+        WebSocketSharp.Server.WebSocketServer Server;
+
+        public CefSharpHwndHost Browser;
+        public short Port = 4445;
+        public WebSocketServerHost(short port = 4445, CefSharpHwndHost browser = null) {
+
+            this.Server = new WebSocketSharp.Server.WebSocketServer(port);
+
+            Func<WebSocketServers> fun = () =>
+            {
+                return new WebSocketServers(browser, this.webSocketClientList);
+                
+            };
+            
+            this.Server.AddWebSocketService<WebSocketServers>("/", fun);
+
+            this.Server.Start();
+            Console.WriteLine("WebSocket server started");
+            this.Browser = browser;
+        } 
+        public bool Stop()
+        {
+            try
+            {
+                if (Server == null)
+                    return false;
+
+                Server.Stop();
+                Console.WriteLine("WebSocket server stopped");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public int GetPort() => 
+			this.Server is null ? -1 : this.Server.Port;
+        public bool IsSecure() =>
+			this.Server is null ? false : this.Server.IsSecure;
+        public bool IsListening() =>
+			this.Server is null ? false : this.Server.IsListening;
+    }
+}
