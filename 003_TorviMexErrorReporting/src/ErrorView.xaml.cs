@@ -23,6 +23,11 @@ namespace TorviMexErrorReporting
     /// </summary>
     public partial class ErrorView : Window
     {
+        public ErrorView()
+        {
+            InitializeComponent();
+        }
+
         public void Init(object sender, RoutedEventArgs e)
         {
             // set them back
@@ -194,7 +199,7 @@ namespace TorviMexErrorReporting
         {
             using (var client = new HttpClient())
             {
-                string url = "https://errors.example/api/v1/errors/";
+                string url = Settings.Default.ErrorReportUrl;
 
                 var response = await client.PostAsync(url, new StringContent(
                     // convert JSON object to string

@@ -24,6 +24,11 @@ namespace TorviMexErrorReporting
     /// </summary>
     public partial class MainWindow : Window
     {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
         public void Init(object sender, RoutedEventArgs e)
         {
             // set them back
@@ -190,7 +195,7 @@ namespace TorviMexErrorReporting
         {
             using (var client = new HttpClient())
             {
-                string url = "https://errors.example/api/v1/errors/";
+                string url = Settings.Default.ErrorReportUrl;
 
                 var response = await client.PostAsync(url, new StringContent(
                     // convert JSON object to string

@@ -1,5 +1,3 @@
-using ZallaBex.Domain.Log.Base.ZallaBex.Domain;
-
 namespace TorviMex
 {
     /// <summary>

@@ -18,6 +18,7 @@ class LogCef
     /// </summary>
     public static void SaveToFile(string path, string data)
     {
+        Directory.CreateDirectory("Log");
         string newFileName = GenerateFileName("TorviMex_Debug" + "-" + path, "Log");
         SaveDataToFile(newFileName, data);
     }

@@ -30,5 +30,6 @@ public partial class MainWindow : Window
 
     public void SB_WindowClosed(object sender, EventArgs e)
     {
+        new SB_WindowCloseds().SB_WindowClosed(classTorvimexs);
     }
 }

@@ -23,6 +23,10 @@ class PipeServer
     /// nothing leaves null.
     /// </summary>
     public string PilePathTextBox;
+    /// <summary>
+    /// Gets each received path (on the pipe thread).
+    /// </summary>
+    public Action<string> PathReceived;
 
     public void RunPipeServer()
     {
@@ -34,13 +38,14 @@ class PipeServer
             using (var server = new NamedPipeServerStream(PipeName, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
             {
                 server.WaitForConnection();
-                Logging.Log("Server is waiting for client to connect...");
+                sb.SDK.Debugger.Log("Server is waiting for client to connect...");
 
                 using (StreamReader reader = new StreamReader(server))
                 {
                     // Only the first line is read; anything after it is discarded with the reader.
                     string pipePath = reader.ReadLine();
                     PilePathTextBox = pipePath;
+                    PathReceived?.Invoke(pipePath);
                 }
             }
         }

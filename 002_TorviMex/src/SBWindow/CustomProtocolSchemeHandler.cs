@@ -11,7 +11,9 @@ namespace TorviMex.SBWindow
     {
         public bool IsRequestedPathInsideFolder(DirectoryInfo path, DirectoryInfo folder)
         {
-            return true;
+            // The path must lie inside the folder once ".." is resolved
+            string root = folder.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return path.FullName.StartsWith(root, System.StringComparison.OrdinalIgnoreCase);
         }
     }
 }

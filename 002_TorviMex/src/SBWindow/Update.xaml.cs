@@ -1,4 +1,3 @@
-using CefSharp.DevTools.CSS;
 using TorviMex.sb.SDK.Network;
 using TorviMex.sb.SDK.Package;
 using System.Net.WebSockets;
@@ -16,6 +15,9 @@ namespace TorviMex.SBWindow
     /// </summary>
     public partial class Update : Window
     {
-
+        public Update()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -29,6 +29,17 @@ namespace TorviMexErrorReporting.Properties {
                 this["SB"] = value;
             }
         }
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:5000/api/v1/errors/")]
+        public string ErrorReportUrl {
+            get {
+                return ((string)(this["ErrorReportUrl"]));
+            }
+            set {
+                this["ErrorReportUrl"] = value;
+            }
+        }
 
         public static Settings Default {
             get {

@@ -1,9 +1,14 @@
 using TorviMex.sb.ATPI.WindowAplication.Abstract;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Management;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Security.Principal;
+using System.Text;
+using Microsoft.Win32;
+using TorviMex.sb.SDK.Systems;
 
 namespace TorviMex.sb.ATPI.Computer
 {
@@ -18,7 +23,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The name of the computer.</returns>
         public string ComputerName
         {
-            get; }
+            get => Environment.MachineName; }
 
         /// <summary>
         /// Gets the name of the operating system.
@@ -26,7 +31,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The name of the operating system.</returns>
         public string OperatingSystem
         {
-            get;
+            get => System.Runtime.InteropServices.RuntimeInformation.OSDescription;
         }
 
         /// <summary>
@@ -35,7 +40,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The list of installed software.</returns>
         public List<string> InstalledSoftware
         {
-            get;
+            get => ReadUninstallNames();
         }
 
         /// <summary>
@@ -44,7 +49,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The list of installed devices.</returns>
         public List<string> InstalledDevices
         {
-            get;
+            get => QueryWmi("SELECT Name FROM Win32_PnPEntity", "Name");
         }
 
         /// <summary>
@@ -53,7 +58,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>A SystemInfo object containing the retrieved system information.</returns>
         public SystemInfo GetSystemInfo()
         {
-            return null;
+            return GetWindowsSystemSpec();
         }
         /// <summary>
         /// Retrieves the name of the system.
@@ -61,7 +66,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The name of the system.</returns>
         public string GetSystemName()
         {
-            return null;
+            return Environment.MachineName;
         }
 
         /// <summary>
@@ -70,7 +75,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The username of the current user.</returns>
         public string GetUserName()
         {
-            return null;
+            return Environment.UserName;
         }
 
         /// <summary>
@@ -79,7 +84,12 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>A dictionary containing environment variables and their values.</returns>
         public Dictionary<string, string> GetEnvironmentData()
         {
-            return null;
+            Dictionary<string, string> data = new Dictionary<string, string>();
+            foreach (System.Collections.DictionaryEntry entry in Environment.GetEnvironmentVariables())
+            {
+                data[entry.Key.ToString()] = entry.Value?.ToString();
+            }
+            return data;
         }
 
         /// <summary>
@@ -88,7 +98,7 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The name of the processor.</returns>
         public static string GetProcessorName()
         {
-            return null;
+            return QueryWmi("SELECT Name FROM Win32_Processor", "Name").FirstOrDefault() ?? "";
         }
 
         /// <summary>
@@ -97,7 +107,12 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>The hardware identifier (HWID) of the system.</returns>
         public static string GetDeviceId()
         {
-            return null;
+            string hardware = QueryWmi("SELECT ProcessorId FROM Win32_Processor", "ProcessorId").FirstOrDefault()
+                + HardwareInformation.GetMotherboardId() + HardwareInformation.GetMotherboardUUID();
+            using (SHA256 sha = SHA256.Create())
+            {
+                return Convert.ToHexString(sha.ComputeHash(Encoding.UTF8.GetBytes(hardware)));
+            }
         }
 
         /// <summary>
@@ -106,7 +121,21 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>A SystemInfo object containing the retrieved system information.</returns>
         public static SystemInfo GetWindowsSystemSpec()
         {
-            return null;
+            double.TryParse(QueryWmi("SELECT TotalPhysicalMemory FROM Win32_ComputerSystem", "TotalPhysicalMemory").FirstOrDefault(), out double memory);
+            return new SystemInfo
+            {
+                Manufacturer = QueryWmi("SELECT Manufacturer FROM Win32_ComputerSystem", "Manufacturer").FirstOrDefault(),
+                Model = QueryWmi("SELECT Model FROM Win32_ComputerSystem", "Model").FirstOrDefault(),
+                Processor = GetProcessorName(),
+                // Memory in GB.
+                Memory = Math.Round(memory / (1024 * 1024 * 1024), 2),
+                ProductName = ReadWindowsVersion("ProductName"),
+                ReleaseId = ReadWindowsVersion("ReleaseId"),
+                InstallDate = ReadWindowsVersion("InstallDate"),
+                CurrentVersion = ReadWindowsVersion("CurrentVersion"),
+                SystemType = QueryWmi("SELECT SystemType FROM Win32_ComputerSystem", "SystemType").FirstOrDefault(),
+                PointingDevice = QueryWmi("SELECT Name FROM Win32_PointingDevice", "Name").FirstOrDefault()
+            };
         }
     
         /// <summary>
@@ -115,7 +144,107 @@ namespace TorviMex.sb.ATPI.Computer
         /// <returns>A SystemInfo object containing the retrieved system information.</returns>
         public static SystemInfo GetSystemInfos()
         {
-            return null;
+            double memory = QueryWmi("SELECT Capacity FROM Win32_PhysicalMemory", "Capacity").Sum(c => double.TryParse(c, out double value) ? value : 0);
+            return new SystemInfo
+            {
+                Processor = QueryWmi("SELECT ProcessorId FROM Win32_Processor", "ProcessorId").FirstOrDefault(),
+                Memory = Math.Round(memory / (1024 * 1024 * 1024), 2),
+                GraphicsCardId = QueryWmi("SELECT PNPDeviceID FROM Win32_VideoController", "PNPDeviceID").FirstOrDefault(),
+                Guid = HardwareInformation.GetMotherboardUUID()
+            };
         }
+
+        /// <summary>
+        /// Values of one property over all rows of a WMI query; an empty list when WMI is missing or the query throws.
+        /// </summary>
+        private static List<string> QueryWmi(string query, string property)
+        {
+            List<string> values = new List<string>();
+            try
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+                {
+                    foreach (ManagementObject obj in searcher.Get())
+                    {
+                        values.Add(obj[property]?.ToString());
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// A value from HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion, or null when it can't be read.
+        /// </summary>
+        private static string ReadWindowsVersion(string name)
+        {
+            try
+            {
+                return Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", name, null)?.ToString();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Display names of the programs listed under the Uninstall keys of the registry (64- and 32-bit).
+        /// </summary>
+        private static List<string> ReadUninstallNames()
+        {
+            List<string> names = new List<string>();
+            try
+            {
+                foreach (string keyPath in new[] { @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall" })
+                {
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath))
+                    {
+                        if (key == null) continue;
+                        foreach (string subKeyName in key.GetSubKeyNames())
+                        {
+                            using (RegistryKey subKey = key.OpenSubKey(subKeyName))
+                            {
+                                string name = subKey?.GetValue("DisplayName") as string;
+                                if (!string.IsNullOrEmpty(name)) names.Add(name);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+            }
+            return names;
+        }
+    }
+
+    /// <summary>
+    /// Holder for hardware and Windows details. No property has a default, so unset strings stay
+    /// null and Memory stays 0.
+    /// </summary>
+    public class SystemInfo
+    {
+        public string Manufacturer { get; set; }
+        public string Model { get; set; }
+        public string Processor { get; set; }
+        public double Memory { get; set; }
+
+        public string ProductName { get; set; }
+        public string ReleaseId { get; set; }
+        public string InstallDate { get; set; }
+        public string CurrentVersion { get; set; }
+
+        public string SystemType { get; set; }
+        public string PointingDevice { get; set; }
+
+        public string GraphicsCardId { get; set; }
+        public string Guid { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using TorviMex.sb.ATPI.WindowAplication.Abstract;
 using System.Drawing;
 
@@ -16,7 +18,12 @@ namespace TorviMex.sb.ATPI.Image
         /// <returns>An <see cref="ImageProcessingResult"/> object containing the Base64 string representation and image type information.</returns>
         public ImageProcessingResult GetBase64Image(string filePath)
         {
-            return null;
+            string type = Path.GetExtension(filePath).TrimStart('.').ToLowerInvariant();
+            if (!File.Exists(filePath) || !IsImageFile(type))
+            {
+                return new ImageProcessingResult(false, null, null);
+            }
+            return new ImageProcessingResult(true, Convert.ToBase64String(File.ReadAllBytes(filePath)), type);
         }
 
         /// <summary>
@@ -26,7 +33,8 @@ namespace TorviMex.sb.ATPI.Image
         /// <returns><c>true</c> if the extension represents an image file; otherwise, <c>false</c>.</returns>
         public bool IsImageFile(string fileExtension)
         {
-            return false;
+            string[] imageExtensions = { "png", "jpg", "jpeg", "gif", "bmp", "webp", "ico", "svg", "tif", "tiff" };
+            return imageExtensions.Contains(fileExtension?.ToLowerInvariant());
         }
     }
 
@@ -35,6 +43,13 @@ namespace TorviMex.sb.ATPI.Image
     /// </summary>
     internal class ImageProcessingResult
     {
+        public ImageProcessingResult(bool status, string result, string type)
+        {
+            Status = status;
+            Result = result;
+            Type = type;
+        }
+
         /// <summary>
         /// Gets a value indicating whether the image processing was successful.
         /// </summary>

@@ -10,12 +10,14 @@ namespace TorviMex.sb.ATPI.Network
     /// </summary>
     public class NetworkCommunicatorSB
     {
+        private readonly NetworkCommunicator communicator = new NetworkCommunicator();
+
         /// <summary>
         /// Starts listening on the specified port.
         /// </summary>
         public void StartListening()
         {
-
+            communicator.StartListening();
         }
 
         /// <summary>
@@ -23,7 +25,7 @@ namespace TorviMex.sb.ATPI.Network
         /// </summary>
         public void StopListening()
         {
-
+            communicator.StopListening();
         }
 
         /// <summary>
@@ -32,7 +34,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <param name="message">The message to send.</param>
         public void SendMessage(string message)
         {
-
+            communicator.SendMessage(message);
         }
 
         /// <summary>
@@ -41,7 +43,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>A Task representing the asynchronous operation byt list of IP addresses of other devices in the network.</returns>
         public Task<List<string>> ScanLocalNetworkAsync()
         {
-            return Task.FromResult<List<string>>(null!);
+            return communicator.ScanLocalNetworkAsync();
         }
 
         /// <summary>
@@ -50,7 +52,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>A Task representing the asynchronous operation and containing a list of available IPs through port 12000.</returns>
         public async Task<List<string>> ScanLocalNetworkPortAsync()
         {
-            return null!;
+            return await communicator.ScanLocalNetworkPortAsync();
         }
 
         /// <summary>
@@ -59,7 +61,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>A list of available IP addresses on the local network.</returns>
         public List<string> ScanLocalNetworkMultithreaded()
         {
-            return null!;
+            return communicator.ScanLocalNetworkMultithreaded();
         }
 
         /// <summary>
@@ -68,7 +70,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>A list of available IP addresses on the local network with the specified port open.</returns>
         public List<string> ScanLocalNetworkPortMultithreaded()
         {
-            return null!;
+            return communicator.ScanLocalNetworkPortMultithreaded();
         }
     }
 }

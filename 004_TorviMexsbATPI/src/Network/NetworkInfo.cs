@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
@@ -9,12 +11,18 @@ namespace TorviMex.sb.ATPI.Network
     internal class NetworkInfo
     {
         /// <summary>
+        /// Address of the service that answers with the caller's public IP address as plain text,
+        /// set with the TORVIMEX_PUBLIC_IP_URL environment variable. Empty: no service to ask.
+        /// </summary>
+        public static string PublicIPServiceUrl { get; set; } = Environment.GetEnvironmentVariable("TORVIMEX_PUBLIC_IP_URL") ?? "";
+
+        /// <summary>
         /// Gets the local IP address of the computer.
         /// </summary>
         /// <returns>The local IP address of the computer.</returns>
         public string GetLocalIPAddress()
         {
-            return ""; ;
+            return GetUnicastAddresses().FirstOrDefault(a => a.Address.AddressFamily == AddressFamily.InterNetwork)?.Address.ToString() ?? "";
         }
 
         /// <summary>
@@ -23,7 +31,11 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The public IP address of the computer.</returns>
         public string GetPublicIPAddress()
         {
-            return ""; ;
+            if (string.IsNullOrEmpty(PublicIPServiceUrl)) return "";
+            using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+            {
+                return client.GetStringAsync(PublicIPServiceUrl).GetAwaiter().GetResult().Trim();
+            }
         }
 
         /// <summary>
@@ -32,7 +44,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The DNS addresses of the computer.</returns>
         public string GetDnsAddresses()
         {
-            return ""; ;
+            return string.Join(", ", GetActiveInterfaces().SelectMany(n => n.GetIPProperties().DnsAddresses).Select(a => a.ToString()).Distinct());
         }
 
         /// <summary>
@@ -41,7 +53,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The DHCP server of the computer.</returns>
         public string GetDhcpServer()
         {
-            return "";
+            return GetActiveInterfaces().SelectMany(n => n.GetIPProperties().DhcpServerAddresses).FirstOrDefault()?.ToString() ?? "";
         }
 
         /// <summary>
@@ -50,7 +62,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The subnet mask of the computer.</returns>
         public string GetSubnetMask()
         {
-            return "";
+            return GetUnicastAddresses().FirstOrDefault(a => a.Address.AddressFamily == AddressFamily.InterNetwork)?.IPv4Mask.ToString() ?? "";
         }
 
         /// <summary>
@@ -59,7 +71,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The IPv6 link-local address of the computer.</returns>
         public string GetLinkLocalIPv6()
         {
-            return "";
+            return GetUnicastAddresses().FirstOrDefault(a => a.Address.IsIPv6LinkLocal)?.Address.ToString() ?? "";
         }
 
         /// <summary>
@@ -68,7 +80,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The physical (MAC) address of the network adapter of the computer.</returns>
         public string GetPhysicalAddress()
         {
-            return "";
+            return GetActiveInterfaces().Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault(a => a != "") ?? "";
         }
 
         /// <summary>
@@ -77,7 +89,8 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>The default gateway of the computer.</returns>
         public string GetDefaultGateway()
         {
-            return "";
+            return GetActiveInterfaces().SelectMany(n => n.GetIPProperties().GatewayAddresses).Select(g => g.Address)
+                .FirstOrDefault(a => a != null && !a.Equals(IPAddress.Any))?.ToString() ?? "";
         }
 
         /// <summary>
@@ -86,7 +99,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>True if the network is available, false otherwise.</returns>
         public bool IsNetworkAvailable()
         {
-            return false;
+            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         /// <summary>
@@ -95,7 +108,23 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>Private network information.</returns>
         public string GetPrivateNetworkInfo()
         {
-            return null!;
+            // One line per network interface, loopback included: name, type, status and its addresses.
+            return string.Join(Environment.NewLine, NetworkInterface.GetAllNetworkInterfaces().Select(n =>
+                $"{n.Name} ({n.NetworkInterfaceType}, {n.OperationalStatus}): " + string.Join(", ", n.GetIPProperties().UnicastAddresses.Select(a => a.Address.ToString()))));
+        }
+
+        /// <summary>
+        /// Network interfaces that are up, without the loopback.
+        /// </summary>
+        private static IEnumerable<NetworkInterface> GetActiveInterfaces()
+        {
+            return NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
+        }
+
+        private static IEnumerable<UnicastIPAddressInformation> GetUnicastAddresses()
+        {
+            return GetActiveInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses);
         }
     }
 }

@@ -1,4 +1,5 @@
 using WebSocketSharp;
+using TorviMex.sb.SDK.Network;
 
 namespace TorviMex.sb.ATPI.Network
 {
@@ -7,6 +8,13 @@ namespace TorviMex.sb.ATPI.Network
     /// </summary>
     internal class WebSocketClient
     {
+        private readonly WebSocketServerHost WSSH;
+
+        public WebSocketClient(WebSocketServerHost wssh)
+        {
+            WSSH = wssh;
+        }
+
         /// <summary>
         /// Sends a text message to a WebSocket server as the specified client ID.
         /// </summary>
@@ -15,7 +23,12 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>True if the message is sent successfully, otherwise False.</returns>
         public bool Send(string ID, string message)
         {
-            return false;
+            var client = WSSH?.webSocketClientList.get(ID);
+            if (client == null)
+                return false;
+
+            client.WS.Context.WebSocket.Send(message);
+            return true;
         }
 
         /// <summary>
@@ -25,7 +38,12 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>True if the WebSocket connection was successfully stopped; otherwise False.</returns>
         public bool Stop(string ID)
         {
-            return false;
+            var client = WSSH?.webSocketClientList.get(ID);
+            if (client == null)
+                return false;
+
+            client.WS.Context.WebSocket.Close();
+            return true;
         }
 
     }

@@ -1,9 +1,5 @@
-using TorviMex.sb.ATPI.Encoder;
 using TorviMex.sb.ATPI.WindowAplication.Abstract;
-using TorviMex.sb.Extensions.Launch;
 using TorviMex.sb.Instalize;
-using TorviMex.sb.Renderer.Helpers.Installed;
-using TorviMex.sb.SDK.Developer.Helpers;
 using TorviMex.sb.SDK.Information;
 using TorviMex.sb.SDK.Package;
 using System.Runtime.CompilerServices;
@@ -35,7 +31,14 @@ namespace TorviMex.sb.ATPI.Notyfication
         /// <returns>True if the notification icon is initialized successfully.</returns>
         public bool InitializeNotifyIcon(TorviMexStartupInformation startupInformation, PackageManager packageManager, InstalizeManager instalize)
         {
-            return false;
+            // The content's name, with the application's icon until the content's own is loaded
+            notifyIcon = new NotifyIcon
+            {
+                Text = startupInformation.GetTitle() ?? "TorviMex",
+                Icon = System.Drawing.Icon.ExtractAssociatedIcon(Environment.ProcessPath),
+                Visible = true
+            };
+            return true;
         }
 
         /// <summary>
@@ -43,7 +46,8 @@ namespace TorviMex.sb.ATPI.Notyfication
         /// </summary>
         public void Dispose()
         {
-
+            notifyIcon?.Dispose();
+            contextMenu?.Dispose();
         }
     }
 }

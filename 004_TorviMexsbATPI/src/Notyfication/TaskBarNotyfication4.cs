@@ -1,9 +1,5 @@
-using TorviMex.sb.ATPI.Encoder;
 using TorviMex.sb.ATPI.WindowAplication.Abstract;
-using TorviMex.sb.Extensions.Launch;
 using TorviMex.sb.Instalize;
-using TorviMex.sb.Renderer.Helpers.Installed;
-using TorviMex.sb.SDK.Developer.Helpers;
 using TorviMex.sb.SDK.Information;
 using TorviMex.sb.SDK.Package;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,9 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using System.Windows.Forms;
+using TorviMex.sb.Instalize;
+using TorviMex.sb.SDK.Package;
 
 namespace TorviMex.sb.ATPI.SBExeCustomAplication
 {
@@ -14,13 +19,20 @@ namespace TorviMex.sb.ATPI.SBExeCustomAplication
         /// </summary>
         public string Path { get; set; }
 
+        /// <param name="path">The file path given as the second command-line argument ("" when there is none).</param>
+        public SBExeCustomAplication(string path)
+        {
+            Path = path;
+        }
+
         /// <summary>
         /// Checks if the application is a custom application by validating the file path.
         /// </summary>
         /// <returns>True if the application is custom, false otherwise.</returns>
         public bool isCustom()
         {
-            return false;
+            // The same rule as TorviMexStartupInformation: an existing ".sbe" content file.
+            return File.Exists(Path) && Path.ToLower().Trim().EndsWith(".sbe");
         }
 
         /// <summary>
@@ -29,7 +41,17 @@ namespace TorviMex.sb.ATPI.SBExeCustomAplication
         /// <returns>True if the application is new, false otherwise.</returns>
         public bool isNewApp()
         {
-            return false;
+            if (!isCustom()) return false;
+            // The profiles registered in TorviMex are listed in ps.json of the main profile folder
+            // (ProfileManager); the application is known when one of them lies in its folder.
+            string profileData = System.IO.Path.Combine(new InstalizeManager(null, false).GetProfileFolderPath(), "ps.json");
+            if (!File.Exists(profileData)) return true;
+            string appFolder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path));
+            using (JsonDocument data = JsonDocument.Parse(File.ReadAllText(profileData)))
+            {
+                return !data.RootElement.TryGetProperty("Profiles", out JsonElement profiles)
+                    || !profiles.EnumerateArray().Any(p => (p.GetString() ?? "").StartsWith(appFolder, System.StringComparison.OrdinalIgnoreCase));
+            }
         }
 
         /// <summary>
@@ -38,7 +60,8 @@ namespace TorviMex.sb.ATPI.SBExeCustomAplication
         /// <returns>The package information as a string if the application is custom; otherwise, null.</returns>
         public string getPackage()
         {
-            return null;
+            if (!isCustom()) return null;
+            return new PackageManager(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path)), "package.json")).GetPackageFileContent();
         }
     }
 }

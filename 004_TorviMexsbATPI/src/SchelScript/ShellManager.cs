@@ -1,7 +1,7 @@
-using CefSharp.Wpf;
 using Jering.Javascript.NodeJS;
 using Newtonsoft.Json;
 using TorviMex.sb.ATPI.ShellScript;
+using TorviMex.SBWindow.Browser.HWND;
 using System;
 
 namespace TorviMex.sb.ATPI.SchelScript
@@ -13,9 +13,12 @@ namespace TorviMex.sb.ATPI.SchelScript
     internal class ShellManager : ShellCallBackCaller
     {
         /// <summary>
-        /// Gets or sets the reference to the ChromiumWebBrowser instance used for communication with browser pages.
+        /// Sets the browser (the base class's Browser) used for communication with browser pages.
         /// </summary>
-        public ChromiumWebBrowser Browser { get; set; }
+        public ShellManager(CefSharpHwndHost browser)
+        {
+            Browser = browser;
+        }
 
         /// <summary>
         /// Executes shell commands asynchronously.
@@ -53,15 +56,8 @@ namespace TorviMex.sb.ATPI.SchelScript
         {
             try
             {
-                await Browser.EvaluateScriptAsGiverFrameAsync(
-                    "frame-" + idFrame,
-                    $"{callback}(" +
-                    $"{JsonConvert.SerializeObject(new { isError = false })}, " +
-                    $"{JsonConvert.SerializeObject(new { type = "runResult", result = "Run string script.", callback = "RunScriptFromStringCallBack" + new Random().Next(9999, 1231231) + "" })}, " +
-                    $"idFrame)");
-
                 // Execute async fvction Script.
-                await StaticNodeJSService.InvokeFromStringAsync<string>(
+                string result = await StaticNodeJSService.InvokeFromStringAsync<string>(
                 $@"
                     async function script(callback) {{
                         {script}
@@ -71,6 +67,13 @@ namespace TorviMex.sb.ATPI.SchelScript
                     module.exports = (callback) => script(callback) 
 
                 ");
+
+                await Browser.EvaluateScriptAsGiverFrameAsync(
+                    "frame-" + idFrame,
+                    $"{callback}(" +
+                    $"{JsonConvert.SerializeObject(new { isError = false })}, " +
+                    $"{JsonConvert.SerializeObject(new { type = "runResult", result = result, callback = "RunScriptFromStringCallBack" + new Random().Next(9999, 1231231) + "" })}, " +
+                    $"{JsonConvert.SerializeObject(idFrame)})");
             }
             catch (Exception ex)
             {

@@ -1,4 +1,6 @@
-using CefSharp.Wpf;
+using CefSharp.WinForms;
+using Newtonsoft.Json;
+using TorviMex.SBWindow.Browser.HWND;
 using Jering.Javascript.NodeJS;
 using System.IO.Ports;
 
@@ -26,6 +28,25 @@ namespace TorviMex.sb.ATPI.Serial
         /// </summary>
         public ChromiumWebBrowser browse { get; set; }
 
+        // The page's browser host; its browser is taken when a callback first needs it.
+        private readonly CefSharpHwndHost host;
+
+        // The page's function that receives what arrives on the port.
+        private string callbackName;
+
+        public SBSerialApi(CefSharpHwndHost host)
+        {
+            this.host = host;
+            GetError = new List<string>();
+        }
+
+        private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            if (callbackName == null) return;
+            browse ??= host.browser;
+            browse.ExecuteScriptAsync(callbackName + "(" + JsonConvert.SerializeObject(_serialPort.ReadExisting()) + ")");
+        }
+
         /// <summary>
         /// Represents the response containing available serial ports.
         /// </summary>
@@ -41,11 +62,20 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>An object representing the response containing available serial ports.</returns>
         public ResponsePort GetPort()
         {
-            return new ResponsePort
+            try
             {
-                Success = false,
-                Result = new string[] { }
-            };
+                GetPorts = SerialPort.GetPortNames();
+                return new ResponsePort { Success = true, Result = GetPorts };
+            }
+            catch (Exception e)
+            {
+                GetError.Add(e.Message);
+                return new ResponsePort
+                {
+                    Success = false,
+                    Result = new string[] { }
+                };
+            }
         }
 
         /// <summary>
@@ -56,7 +86,19 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>True if connection successful, otherwise false.</returns>
         public bool connect(string port = "COM4", int baudRate = 9600)
         {
-            return false;
+            try
+            {
+                _serialPort = new SerialPort(port, baudRate);
+                _serialPort.DataReceived += OnDataReceived;
+                _serialPort.Open();
+                IsOpen = true;
+                return true;
+            }
+            catch (Exception e)
+            {
+                GetError.Add(e.Message);
+                return false;
+            }
         }
 
         /// <summary>
@@ -65,7 +107,10 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>True if disconnection successful, otherwise false.</returns>
         public bool disconnect()
         {
-            return false;
+            if (_serialPort == null || !_serialPort.IsOpen) return false;
+            _serialPort.Close();
+            IsOpen = false;
+            return true;
         }
 
         /// <summary>
@@ -74,7 +119,15 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>The data read from the serial port.</returns>
         public string GetData()
         {
-            return "";
+            try
+            {
+                return _serialPort.ReadExisting();
+            }
+            catch (Exception e)
+            {
+                GetError.Add(e.Message);
+                return "";
+            }
         }
 
         /// <summary>
@@ -84,7 +137,8 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>True if callback execution successful, otherwise false.</returns>
         public bool CallBack(string calback)
         {
-            return false;
+            callbackName = calback;
+            return _serialPort != null && _serialPort.IsOpen;
         }
 
         /// <summary>
@@ -94,7 +148,16 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>True if sending data was successful, otherwise false.</returns>
         public bool sendData(string data)
         {
-            return false;
+            try
+            {
+                _serialPort.Write(data);
+                return true;
+            }
+            catch (Exception e)
+            {
+                GetError.Add(e.Message);
+                return false;
+            }
         }
 
         /// <summary>
@@ -103,7 +166,7 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>The last error message.</returns>
         public string getError()
         {
-            return "";
+            return GetError.LastOrDefault() ?? "";
         }
 
         /// <summary>
@@ -112,7 +175,7 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>An array containing all error messages.</returns>
         public string[] getAllError()
         {
-            return Array.Empty<string>();
+            return GetError.ToArray();
         }
 
         /// <summary>
@@ -121,7 +184,7 @@ namespace TorviMex.sb.ATPI.Serial
         /// <returns>The number of error messages.</returns>
         public int countError()
         {
-            return 0;
+            return GetError.Count;
         }
     }
 }

@@ -1,5 +1,6 @@
-using CefSharp.Wpf;
+using CefSharp;
 using TorviMex.sb.ATPI.ShellScript;
+using TorviMex.SBWindow.Browser.HWND;
 
 namespace TorviMex.sb.ATPI.ShellScript
 {
@@ -11,7 +12,7 @@ namespace TorviMex.sb.ATPI.ShellScript
         /// <summary>
         /// Gets or sets the Chromium browser associated with the caller.
         /// </summary>
-        public ChromiumWebBrowser Browser { get; set; }
+        public CefSharpHwndHost Browser { get; set; }
 
         /// <summary>
         /// Executes a script asynchronously in the browser context.
@@ -20,6 +21,27 @@ namespace TorviMex.sb.ATPI.ShellScript
         /// <returns>A task representing the asynchronous operation.</returns>
         public async Task ExecuteAsync(string script)
         {
+            try
+            {
+                // Runs in the main frame only. Script errors are reported as ex4500 and not
+                // thrown.
+                await Browser.browser.GetBrowser().MainFrame.EvaluateScriptAsync(script);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine($"error ex4500: {e.Message}");
+            }
+        }
+    }
+
+    internal static class ShellCallBackCallerFrame
+    {
+        /// <summary>
+        /// Executes a script in the frame of the given name (e.g. "frame-1").
+        /// </summary>
+        public static Task EvaluateScriptAsGiverFrameAsync(this CefSharpHwndHost host, string frameName, string script)
+        {
+            return host.browser.GetBrowser().GetFrameByName(frameName).EvaluateScriptAsync(script);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using NetFwTypeLib;
+using Logging = TorviMex.sb.SDK.Debugger;
 
 namespace TorviMex.sb.SDK.FireWall;
 

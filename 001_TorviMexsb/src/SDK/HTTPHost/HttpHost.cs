@@ -1,4 +1,5 @@
 using Jering.Javascript.NodeJS;
+using Microsoft.Extensions.DependencyInjection;
 using TorviMex.sb.SDK.Instalize;
 using TorviMex.sb.SDK.Network;
 using System;
@@ -13,7 +14,7 @@ namespace TorviMex.sb.SDK.HTTPHost;
 /// </summary>
 class HttpHost
 {
-    public INodeJSService NodeSBProcess;
+    public INodeJSService NodeSBProcess = new ServiceCollection().AddNodeJS().BuildServiceProvider().GetRequiredService<INodeJSService>();
     protected int port;
     protected string message;
 
@@ -31,12 +32,11 @@ class HttpHost
     {
         try
         {
-            // Blocks the calling thread on the async Node call; the returned string is used as the
-            // host IP.
+            // Blocks the calling thread on the async Node call; the returned string is the host
+            // address "IP:port", the port being the one Node picked.
             var response = NodeSBProcess.InvokeFromStringAsync<string>(Node.NodeHostProfile(path, homeFile, "RentetroScreenSharing")).GetAwaiter().GetResult();
-            var IP = response;
-            // Always reported as 9090, not read from the Node response.
-            port = 9090;
+            var IP = response.Substring(0, response.LastIndexOf(':'));
+            port = int.Parse(response.Substring(response.LastIndexOf(':') + 1));
             message = JsonSerializer.Serialize(new { Message = $"Running on http://{IP}:{port}" });
             return new() { Success = true, Result = port };
         }
@@ -49,21 +49,23 @@ class HttpHost
     }
 
     /// <summary>
-    /// Scans active TCP connections for the given local port; Result 9 means no connection matched.
+    /// Looks for the listener on the given local port and stops the Node service serving it;
+    /// Result 9 means no listener matched.
     /// </summary>
     public MultiplyResponse KillNodeProcesAsync(int port)
     {
         MultiplyResponse response = new MultiplyResponse();
 
         IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-        TcpConnectionInformation[] connections = properties.GetActiveTcpConnections();
+        System.Net.IPEndPoint[] connections = properties.GetActiveTcpListeners();
 
-        foreach (TcpConnectionInformation connection in connections)
+        foreach (System.Net.IPEndPoint connection in connections)
         {
-            if (connection.LocalEndPoint.Port == port)
+            if (connection.Port == port)
             {
-                Process process = Process.GetProcessById(connection.LocalEndPoint.Port);
-                return new() { Success = true, Result = process.Id };
+                // Disposing the Node service kills its process, and the server on the port with it.
+                NodeSBProcess.Dispose();
+                return new() { Success = true, Result = port };
             }
         }
 

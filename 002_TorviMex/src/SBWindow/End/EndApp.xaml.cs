@@ -1,7 +1,9 @@
 using Newtonsoft.Json.Linq;
-using TorviMex.Log;
+using TorviMex.sb.SDK;
+using TorviMex.sb.SDK.BackUp;
 using Serilog.Events;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -9,8 +11,23 @@ namespace TorviMex.SBWindow.End
 {
     public partial class EndApp : Window
     {
+        public EndApp()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Saves the CEF log (LogCef), the profile backup (Profile copied into BackUp) and writes the
+        /// log path to the log.
+        /// </summary>
         public async Task InitSave(string LogsCef, string BackUp, string Profile, string LogPath, dynamic log)
         {
+            if (File.Exists(LogsCef))
+                LogCef.SaveToFile("Browser", File.ReadAllText(LogsCef));
+
+            await new BackUpManger(Profile, BackUp).SaveBackUp();
+
+            log.Information("TorviMex saved the profile " + Profile + " to " + BackUp + ", logs in " + LogPath);
         }
 
     }

@@ -16,7 +16,14 @@ namespace TorviMex.sb.SDK
     /// </summary>
     public class Log
     {
- 
+        /// <summary>
+        /// One logger for the warning, error, fatal and verbose messages, on the same shared daily file.
+        /// </summary>
+        static readonly Serilog.ILogger Logger = new Serilog.LoggerConfiguration()
+            .MinimumLevel.Verbose()
+            .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
+            .WriteTo.Console()
+            .CreateLogger();
 
         /// <summary>
         /// Enables or disables debugging mode. 
@@ -51,7 +58,7 @@ namespace TorviMex.sb.SDK
         public static void SInformation(string message)
         {
             new Serilog.LoggerConfiguration()
-                .WriteTo.File("TorviMex.log",rollingInterval: Serilog.RollingInterval.Day)
+                .WriteTo.File("TorviMex.log",rollingInterval: Serilog.RollingInterval.Day, shared: true)
                 .WriteTo.Console()
                 .CreateLogger()
                 .Information(message);
@@ -59,7 +66,7 @@ namespace TorviMex.sb.SDK
         public static void SInfo(string message)
         {
             new Serilog.LoggerConfiguration()
-              .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+              .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
               .WriteTo.Console()
               .CreateLogger()
               .Information(message);
@@ -71,7 +78,7 @@ namespace TorviMex.sb.SDK
         public void Information(string message)
         {
               new Serilog.LoggerConfiguration()
-             .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+             .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
              .WriteTo.Console()
              .CreateLogger()
              .Information(message);
@@ -79,7 +86,7 @@ namespace TorviMex.sb.SDK
         public void Info(string message)
         {
             new Serilog.LoggerConfiguration()
-          .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+          .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
           .WriteTo.Console()
           .CreateLogger()
           .Information(message);
@@ -93,7 +100,7 @@ namespace TorviMex.sb.SDK
         public static void Debug(string message)
         {
            new Serilog.LoggerConfiguration()
-         .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day)
+         .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
          .WriteTo.Console()
          .CreateLogger()
          .Information(message);
@@ -101,45 +108,55 @@ namespace TorviMex.sb.SDK
 
         public static void SWarning(string message)
         {
+            Logger.Warning(message);
         }
 
         public static void SWarn(string message)
         {
+            Logger.Warning(message);
         }
 
         public void Warning(string message)
         {
+            Logger.Warning(message);
         }
 
         public void Warn(string message)
         {
+            Logger.Warning(message);
         }
 
 
         public static void SError(string message)
         {
+            Logger.Error(message);
         }
 
         public void Error(string message)
         {
+            Logger.Error(message);
         }
 
 
         public static void SFatal(string message)
         {
+            Logger.Fatal(message);
         }
 
         public void Fatal(string message)
         {
+            Logger.Fatal(message);
         }
 
 
         public static void SVerbose(string message)
         {
+            Logger.Verbose(message);
         }
 
         public void Verbose(string message)
         {
+            Logger.Verbose(message);
         }
     }
 

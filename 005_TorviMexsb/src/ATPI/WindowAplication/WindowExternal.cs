@@ -82,5 +82,11 @@ namespace TorviMex.sb.ATPI.WindowAplication
         {
             return Forms.Screen.AllScreens;
         }
+
+        public static System.Windows.Window GetActiveScreen()
+        {
+            // Falls back to MainWindow when no window is active.
+            return Application.Current.Windows.OfType<System.Windows.Window>().FirstOrDefault(window => window.IsActive) ?? Application.Current.MainWindow;
+        }
     }
 }

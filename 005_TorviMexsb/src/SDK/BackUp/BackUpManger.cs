@@ -1,4 +1,3 @@
-using TorviMex.sb.SDK.Files;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,13 +5,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using TorviMex.sb.SDK.IO;
-using TorviMex.sb.InternalAPEX.V2.EJScript.Global;
 using TorviMex.sb.FileSystem.scheme;
 using System.Windows.Controls;
+using Label = System.Windows.Controls.Label;
+using ProgressBar = System.Windows.Controls.ProgressBar;
 using TorviMex.sb.FileSystem;
 using System.Windows;
+using Application = System.Windows.Application;
 using Jering.Javascript.NodeJS;
-using TorviMex.sb.InternalAPEX.V2.EJScript.Global.Class;
 
 namespace TorviMex.sb.SDK.BackUp
 {
@@ -26,6 +26,13 @@ namespace TorviMex.sb.SDK.BackUp
         protected string BackUpPath;
         protected string Profile;
 
+        public BackUpManger(string profilePath, string backUpPath)
+        {
+            Path = profilePath;
+            Profile = profilePath;
+            BackUpPath = backUpPath;
+        }
+
         //checkDatQuantity detec if dire have 0 bytes
         public bool CheckDataIsSet() {
             // Counts files in all subfolders. Throws if the folder does not exist, and empty files
@@ -36,15 +43,15 @@ namespace TorviMex.sb.SDK.BackUp
         //checkBackupQuantity detec if dire have 0 bytes
         public bool CheckBackUpIsSet()
         {
-            return Directory.GetFiles(BackUpPath, "*.*", SearchOption.AllDirectories).Length > 0 ? true : false;
+            return Directory.Exists(BackUpPath) && Directory.GetFiles(BackUpPath, "*.*", SearchOption.AllDirectories).Length > 0 ? true : false;
         }
 
         // check if file is too large to backup function
-        public bool CheckFilesIsExistAndIsLarge(ProgressBar progressBar = null, Label fileName = null, Label updateStatus = null, Action action = null) {
+        public bool CheckFilesIsExistAndIsLarge() {
             // Each file is waited on for up to 15 seconds before its size is checked.
             var timeout = TimeSpan.FromSeconds(15);
 
-            List<string> fileList = CSharpATPIQuery.GetFileList(Profile);
+            List<string> fileList = new FileSystemSB().ScanSB(Profile);
 
             for (int i = 0; i < fileList.Count; ++i) {
                 string file = fileList[i].Replace("file://", "");
@@ -57,8 +64,9 @@ namespace TorviMex.sb.SDK.BackUp
                 if (WaitForFileAppearInTimelyFashion(timeout, file) && new FileInfo(file).Length > 1000000000)
                 {
 
-                    // Overwrites Bakup.lock, so only the most recent oversized file is recorded.
-                    Save.SaveManager.SaveData(RootManage.generalPathRoot("Bakup.lock"), "" +
+                    // Overwrites Bakup.lock beside the profile folder, so only the most recent
+                    // oversized file is recorded.
+                    File.WriteAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.TrimEndingDirectorySeparator(Profile)), "Bakup.lock"), "" +
                     "File:" + file + "\n" +
                     "TimeOut:" + TimeSpan.Zero + "\n" +
                     "Date:" + DateTime.Now.ToString() + "\n" +
@@ -81,7 +89,7 @@ namespace TorviMex.sb.SDK.BackUp
             float ProgressBarDifference = 0.0f;
 
             // Runs the size check before deleting the old backup.
-            if (!CheckFilesIsExistAndIsLarge(progressBar,fileName,updateStatus,action)) {
+            if (!CheckFilesIsExistAndIsLarge()) {
                 return false;
             };
 
@@ -99,20 +107,20 @@ namespace TorviMex.sb.SDK.BackUp
 
             // The file list is fetched again, so it may differ from the list that was
             // size-checked.
-            List<string> get = CSharpATPIQuery.GetFileList(Profile);
+            List<string> get = new FileSystemSB().ScanSB(Profile);
 
             // The ProgressBarManager is built on the UI thread and is not kept.
-            await Awaits.Dispatcher.Invoke(() => { new ProgressBarManager() { MaxValueBar = get.Count, fm = (ProgressBar)progressBar, updateStatus = (Label)updateStatus }; });
+            await Application.Current.Dispatcher.InvokeAsync(() => { new ProgressBarManager() { MaxValueBar = get.Count, fm = (ProgressBar)progressBar, updateStatus = (Label)updateStatus }; });
 
             for (int i = 0; i < get.Count; ++i)
             {
-                new FilesSDK().copyFile(get[i], backUpFolder.FullName + get[i].Replace(Profile, ""));
+                copyFile(get[i], backUpFolder.FullName + get[i].Replace(Profile, ""));
 
                 ProgressBarDifference += 1;
 
                 var file = get[i];
 
-                await Awaits.Dispatcher.Invoke(() => {
+                await Application.Current.Dispatcher.InvokeAsync(() => {
                     if (fileName != null) {
                         fileName.Content = file;
                     }
@@ -132,9 +140,82 @@ namespace TorviMex.sb.SDK.BackUp
             }
 
             // action runs again after the loop as a final notification.
-            await Awaits.Dispatcher.InvokeAsync(() => {action?.Invoke();});
+            await Application.Current.Dispatcher.InvokeAsync(() => {action?.Invoke();});
 
             return true;
+        }
+
+        /// <summary>
+        /// Loops forever, so the returned Task never completes; each cycle waits five minutes before
+        /// saving.
+        /// </summary>
+        public async Task<bool> SaveBackUp()
+        {
+            while(true)
+            {
+                await Task.Delay(TimeSpan.FromMinutes(5));
+                // Not awaited; the loop moves on without the save result.
+                SaveFileWithTimeout(Path, TimeSpan.FromSeconds(10));
+            }
+        }
+
+        /// <summary>
+        /// The timeout only stops waiting; saveFileTask keeps running after false is returned.
+        /// </summary>
+        private async Task<bool> SaveFileWithTimeout(string filePath, TimeSpan timeout)
+        {
+            // Create a cancellation token
+            using var cancellationTokenSource = new CancellationTokenSource(timeout);
+
+            // Save file asynchronously and wait for the result with a timeout
+            var saveFileTask = SaveFileAsync(filePath);
+            // The token and the delay share one timeout, so this task may end cancelled instead of
+            // completed; either way it wins WhenAny over a slow save.
+            var timeoutTask = Task.Delay(timeout, cancellationTokenSource.Token);
+
+            var completedTask = await Task.WhenAny(saveFileTask, timeoutTask);
+
+            if (completedTask == saveFileTask)
+            {
+                // Save file completed within the timeout
+                return await saveFileTask;
+            }
+            else
+            {
+                // Save file timed out
+                System.Windows.MessageBox.Show("Save file operation timed out.");
+                return false;
+            }
+        }
+
+        // BackUp of the profile at filePath without a progress bar, refused like SaveBackUp
+        internal Task<bool> SaveFileAsync(string filePath)
+        {
+            return Task.Run(() =>
+            {
+                if (!CheckFilesIsExistAndIsLarge()) return false;
+                if (Directory.Exists(BackUpPath)) Directory.Delete(BackUpPath, true);
+                foreach (var file in new FileSystemSB().ScanSB(filePath)) copyFile(file, BackUpPath + file.Replace(filePath, ""));
+                return true;
+            });
+        }
+
+        // Restore content from the BackUp into the profile; progress gets each file and the percent done
+        public bool RestoreBackUp(Action<string, int> progress = null)
+        {
+            List<string> get = new FileSystemSB().ScanSB(BackUpPath);
+            for (int i = 0; i < get.Count; ++i)
+            {
+                copyFile(get[i], Path + get[i].Replace(BackUpPath, ""));
+                progress?.Invoke(get[i], (i + 1) * 100 / get.Count);
+            }
+            return true;
+        }
+
+        private static void copyFile(string from, string to)
+        {
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(to));
+            Paths.CopyFile(from, to);
         }
 
         /// <summary>
@@ -171,5 +252,15 @@ namespace TorviMex.sb.SDK.BackUp
         {
             return false;
         }
+    }
+
+    /// <summary>
+    /// Sets the bar to 0..MaxValueBar when built; fm must follow MaxValueBar in the initializer.
+    /// </summary>
+    class ProgressBarManager
+    {
+        public int MaxValueBar;
+        public Label updateStatus;
+        public ProgressBar fm { set { if (value != null) { value.Maximum = MaxValueBar; value.Value = 0; } } }
     }
 }

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace TorviMex.sb.SDK.HTTPHost
 {
     /// <summary>
-    /// Keeps HttpHost instances per port. The dictionary is never created here, so it must be
-    /// assigned before KillNodeProcesAsync runs.
+    /// Keeps HttpHost instances per port.
     /// </summary>
     internal class HttpHostManager
     {
@@ -13,12 +12,30 @@ namespace TorviMex.sb.SDK.HTTPHost
         protected int port;
         protected string message;
 
+        /// <summary>
+        /// "null" as path starts no host.
+        /// </summary>
+        public HttpHostManager(string path, string homeFile)
+        {
+            NodeSBProcessAll = new Dictionary<int, HttpHost>();
+            if (path != "null") InstalizeProcess(path, homeFile);
+        }
+
         public MultiplyResponse InstalizeProcess(string path, string homeFile)
         {
-            MultiplyResponse rep = new MultiplyResponse();
+            HttpHost host = new HttpHost();
+            MultiplyResponse rep = host.InstalizeProcess(path, homeFile);
 
-            rep.Result = port;
-            rep.Success = false;
+            if (rep.Success)
+            {
+                port = rep.Result;
+                message = host.Path();
+                NodeSBProcessAll[port] = host;
+            }
+            else
+            {
+                host.NodeSBProcess.Dispose();
+            }
 
             return rep;
         }
@@ -27,11 +44,10 @@ namespace TorviMex.sb.SDK.HTTPHost
         {
             MultiplyResponse rep = new MultiplyResponse();
 
-            // Throws KeyNotFoundException for an unknown port. The result of the inner call is
-            // discarded and Success stays false.
-            this.NodeSBProcessAll[port].KillNodeProcesAsync(port);
+            // Throws KeyNotFoundException for an unknown port.
+            rep.Success = this.NodeSBProcessAll[port].KillNodeProcesAsync(port).Success;
+            this.NodeSBProcessAll.Remove(port);
             rep.Result = port;
-            rep.Success = false;
 
             return rep;
         }

@@ -4,9 +4,7 @@ using Jering.Javascript.NodeJS;
 using TorviMex.Config;
 using TorviMex.SBWindow.Crash;
 using TorviMex.sb;
-using TorviMex.sb.Auth.Authenticators;
 using TorviMex.sb.SDK.IO;
-using TorviMex.Static;
 using System;
 using System.Buffers;
 using System.Diagnostics;
@@ -20,8 +18,6 @@ using System.Text.Json.Serialization;
 using System.Windows;
 using System.Windows.Controls;
 using WebSocketSharp;
-using static TorviMex.BaseCommands;
-using static TorviMex.ScreenActions;
 using Application = System.Windows.Application;
 using Cursors = System.Windows.Input.Cursors;
 using Frame = System.Windows.Controls.Frame;
@@ -329,7 +325,8 @@ namespace TorviMex.SBWindow.Browser
 
         bool IResourceRequestHandler.OnResourceResponse(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, IResponse response)
         {
-            return true;
+            // true would make CEF retry the unchanged request
+            return false;
         }
     }
 }

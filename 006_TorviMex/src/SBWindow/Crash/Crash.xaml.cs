@@ -8,8 +8,6 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows;
-using static TorviMex.BaseCommands;
-using static TorviMex.ScreenActions;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Application = System.Windows.Application;
@@ -71,14 +69,14 @@ namespace TorviMex.SBWindow.Crash
             this.Data = data;
             this.StackTrace = StackTrace;
             this.HelpLink = HelpLinkInnerException;
-            string appName = @"C:\Users\example_user\source\repos\TorviMexErrorReporting\bin\Release\net6.0-windows10.0.17763.0\TorviMexErrorReporting.exe";
-            string arguments = this.ToBase64JsonString();
+            string appName = CrashReport.GetCrashRepoertPathOrDefault();
+            string arguments = new CrashReport { Data = data, StackTrace = StackTrace, HelpLink = HelpLinkInnerException }.ToBase64JsonString(null);
 
             Thread thread = new Thread(() =>
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = appName;
-                startInfo.Arguments = arguments;
+                startInfo.ArgumentList.Add(arguments);
 
                 Process exProcess = new Process();
                 exProcess.StartInfo = startInfo;
@@ -130,7 +128,7 @@ namespace TorviMex.SBWindow.Crash
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = appName;
-                startInfo.Arguments = arguments;
+                startInfo.ArgumentList.Add(arguments);
 
                 Process exProcess = new Process();
                 exProcess.StartInfo = startInfo;
@@ -154,33 +152,23 @@ namespace TorviMex.SBWindow.Crash
                 {"debug",config.IsDebug },
                 {"type","app" },
                 { "data", jsonString.ToString() },
-                {"user_agent",UserAgent ?? "" }
+                {"user_agent",UserAgent ?? "" },
+                // klucze czytane przez TorviMexErrorReporting (SetErrorData)
+                {"errorCode", config.AppName },
+                {"section1", config.Version },
+                {"section2", "app" },
+                {"error", Data + "\n" + StackTrace }
             });
             string base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonString));
-            Random random = new Random();
 
-            char[] _prefix = new char[4];
-            char[] _sufix = new char[4];
-            for (int i = 0; i < 4; i++)
-            {
-                _prefix[i] = (char)random.Next(65, 91);
-            }
-            for (int i = 0; i < 4; i++)
-            {
-                _sufix[i] = (char)random.Next(65, 91);
-            }
-
-            string str= new string(_prefix) + base64String + new string(_sufix);
-
-            str= Convert.ToBase64String(Encoding.UTF8.GetBytes(str));
-            return str;
+            // format TorviMexErrorReporting: "podsumowanie::<Base64 JSON>"
+            return Data + "::" + base64String;
         }
 
-        private string GetCrashRepoertPathOrDefault() 
+        internal static string GetCrashRepoertPathOrDefault() 
         {
             sb.Instalize.InstalizeManager instalize_manager = new(null, true);
             string CrashReportClient = "TorviMexErrorReporting.exe";
-            string stable_path = @"D:\repos\TorviMexErrorReporting\bin\Release\net6.0-windows10.0.17763.0\TorviMexErrorReporting.exe";
 
             var processes = System.Diagnostics.Process.GetProcessesByName(Path.GetFileNameWithoutExtension(CrashReportClient));
             if (processes.Length > 0)
@@ -196,7 +184,7 @@ namespace TorviMex.SBWindow.Crash
             {
                 return instalize_manager.GetAplicationPath()+ CrashReportClient;
             }
-            return stable_path;
+            return instalize_manager.GetAplicationFromStartupPath() + CrashReportClient;
 
         }
         public static bool Crash(Exception exception,string? browserUserAgent= null , bool? stopTorviMexApplication=false) 

@@ -1,15 +1,12 @@
-using TorviMex.sb.ATPI.SoftwareController.Aplication;
 using TorviMex.sb.Instalize;
 using TorviMex.sb.SDK;
 using TorviMex.sb.SDK.BackUp;
-using TorviMex.sb.SDK.FileSystem;
 using TorviMex.sb.SDK.Information;
-using TorviMex.SBWindow.Configurator;
 using TorviMex.sb.SDK.Systems;
-using TorviMex.SBWindow.LoginWindow;
 using System.Diagnostics;
 using System.Media;
 using System.Windows;
+using Application = System.Windows.Application;
 using System.Windows.Interop;
 using static System.Formats.Asn1.AsnWriter;
 using static System.Net.WebRequestMethods;
@@ -75,13 +72,16 @@ namespace TorviMex.SBWindow.EndApp
                             });
 
 
-                            // The callback waits one second, then opens the main window, which
-                            // leaves the last status visible briefly.
-                            BackUpManger.CheckFilesIsExistAndIsLarge(progressBar, fileName, updateStatus, () =>
+                            // Each restored file shows on the bar and label; afterwards it waits one
+                            // second, then opens the main window, which leaves the last status visible briefly.
+                            BackUpManger.RestoreBackUp((file, percent) => Application.Current.Dispatcher.Invoke(() =>
                             {
-                                Thread.Sleep(1000);
-                                LunchTorviMex();
-                            });
+                                fileName.Content = file;
+                                progressBar.Value = percent;
+                            }));
+                            UpdateStatus();
+                            Thread.Sleep(1000);
+                            LunchTorviMex();
                         }
                         else
                         {
@@ -125,7 +125,7 @@ namespace TorviMex.SBWindow.EndApp
             Application.Current.Dispatcher.Invoke(() =>
             {
 
-                var wind = new sb.Window.TorviMexs();
+                var wind = new TorviMexs();
 
                 wind.Owner = null;
                 wind.Show();

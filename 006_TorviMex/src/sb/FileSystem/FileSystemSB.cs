@@ -122,7 +122,7 @@ namespace TorviMex.sb.FileSystem
                         IsReady = false,
                         Label = "Unknown",
                         Root = "Unknown",
-                        AvaliableSpace = drive.IsReady ? Convert.ToInt64(drive.AvailableFreeSpace) : 0
+                        AvaliableSpace = 0L
                     };
                 }
             }).ToArray();

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 
 namespace TorviMex.sb.SDK.Package
@@ -20,6 +23,13 @@ namespace TorviMex.sb.SDK.Package
         /// </summary>
         protected string? _packageFilePath;
 
+        private object? _packageFileData;
+
+        public PackageManager(string? packageFilePath)
+        {
+            _packageFilePath = packageFilePath;
+        }
+
         /// <summary>
         /// A get-only property despite its field-style name, so it cannot be assigned.
         /// </summary>
@@ -27,7 +37,7 @@ namespace TorviMex.sb.SDK.Package
         {
             get
             {
-                return null;
+                return _packageFileData;
             }
         }
 
@@ -37,7 +47,7 @@ namespace TorviMex.sb.SDK.Package
         /// </summary>
         public bool PackageFileExists()
         {
-            return true;
+            return !string.IsNullOrEmpty(_packageFilePath) && File.Exists(_packageFilePath);
         } 
 
         /// <summary>
@@ -45,7 +55,7 @@ namespace TorviMex.sb.SDK.Package
         /// </summary>
         public string? GetPackageFilePath()
         {
-            return "";
+            return _packageFilePath;
         }
 
         /// <summary>
@@ -53,14 +63,22 @@ namespace TorviMex.sb.SDK.Package
         /// </summary>
         public string? GetPackageFileContent()
         {
-            return "";
+            return PackageFileExists() ? File.ReadAllText(_packageFilePath) : null;
         }
 
 
         public object? ParsePackageFileFromJson(bool cached = true)
         {
-
-            return null;
+            if (cached && _packageFileData != null) return _packageFileData;
+            try
+            {
+                _packageFileData = JsonConvert.DeserializeObject(GetPackageFileContent() ?? "");
+            }
+            catch (JsonException)
+            {
+                _packageFileData = null;
+            }
+            return _packageFileData;
 
 
         }
@@ -70,18 +88,18 @@ namespace TorviMex.sb.SDK.Package
         public bool IsValidJsonFile(object json)
         {
 
-            return true;
+            return json is JObject;
 
 
         }
         public List<string> ScanSubdirectoriesForPackage()
         {
-            return null;
+            return Directory.GetFiles(Path.GetDirectoryName(_packageFilePath), "package.json", SearchOption.AllDirectories).ToList();
         }
 
         public void GeneratePackageFile(string path, object jsonContent)
         {
-
+            File.WriteAllText(path, JsonConvert.SerializeObject(jsonContent, Formatting.Indented));
 
         }
 

@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using WebSocketSharp;
 using Microsoft.VisualBasic;
 using TorviMex.sb.SDK.FireWall;
-using Windows.System;
 
 
 namespace TorviMex.sb.SDK.TextHelper

@@ -1,7 +1,6 @@
 using System.Windows;
 using TorviMex.SBWindow;
 using TorviMex.SBWindow.Browser;
-using TorviMex.SBWindow.Download;
 
 namespace TorviMex.sb.ATPI.WindowAplication.DragAndDrop
 {

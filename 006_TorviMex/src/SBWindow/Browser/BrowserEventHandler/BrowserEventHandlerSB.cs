@@ -1,6 +1,4 @@
 using CefSharp;
-using CefSharp.DevTools;
-using CefSharp.DevTools.Log;
 using CefSharp.Wpf;
 using TorviMex.SBWindow.Browser.HWND;
 using TorviMex.sb.SDK.Information;
@@ -139,7 +137,7 @@ namespace TorviMex.SBWindow.Browser.BrowserEventHandler
         /// Evaluates navigator.userAgent in the main frame and gives "Unknown" when the call
         /// faults, is cancelled or returns no value.
         /// </summary>
-        private static async Task<string> GetBrowserUserAgentAsync(CefSharpHwndHost browser)
+        internal static async Task<string> GetBrowserUserAgentAsync(CefSharpHwndHost browser)
         {
             string script = "(function() { return navigator.userAgent; })();";
 

@@ -19,9 +19,9 @@ namespace TorviMex.SBWindow.Browser.DelegateJSObject {
 
         public void Delegate() {
             browser.browser.JavascriptObjectRepository.Register("FileSystemSB", new FileSystemSB(), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("WindowHelperSB", new WindowHelper(window, window), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("WindowHelperSB", new TorviMex.sb.ATPI.WindowAplication.WindowExternals(), BindingOptions.DefaultBinder);
             browser.browser.JavascriptObjectRepository.Register("NodeJsCommunication", new sb.ATPI.SBExeCustomAplication.NodeJsCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("PythonCommunication", new sb.ATPI.SBExeCustomAplication.PythonCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("PythonCommunication", new sb.SDK.ScriptExecutionHandler.PythonCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
             browser.browser.JavascriptObjectRepository.Register("ShellManagerSB", new sb.ATPI.SchelScript.ShellManager(browser), BindingOptions.DefaultBinder);
             browser.browser.JavascriptObjectRepository.Register("ComputerInfoSB", new sb.ATPI.Computer.ComputerInfo(), BindingOptions.DefaultBinder);
             browser.browser.JavascriptObjectRepository.Register("NetworkInfoSB", new sb.ATPI.Network.NetworkInfo(), BindingOptions.DefaultBinder);

@@ -41,12 +41,12 @@ namespace TorviMex.SBWindow.Browser.DelegateJSObject {
             browser.browser.JavascriptObjectRepository.Register("Division", new sb.ATPI.Cryptography.Division(), BindingOptions.DefaultBinder);
             
             browser.browser.JavascriptObjectRepository.Register("ExeCustomAplicationSB", new sb.ATPI.SBExeCustomAplication.SBExeCustomAplication(window.commandLineArgs.Length > 1 ? window.commandLineArgs[1] : ""), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("WindowHelperSB", new WindowHelper(window, window), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("WindowHelperSB", new TorviMex.sb.ATPI.WindowAplication.WindowExternals(), BindingOptions.DefaultBinder);
             browser.browser.JavascriptObjectRepository.Register("NodeJsCommunication", new sb.ATPI.SBExeCustomAplication.NodeJsCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("PythonCommunication", new sb.ATPI.SBExeCustomAplication.PythonCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("ScanLocalAreaNetworkSB", new sb.ATPI.Network.ScanLocalAreaNetwork(), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("TorviMexScannerSB", new sb.ATPI.Network.TorviMexScanner(), BindingOptions.DefaultBinder);
-            browser.browser.JavascriptObjectRepository.Register("ScreenshotCapturerSB", new sb.ATPI.ScreenCapture.ScreenshotCapturer(browser.browser), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("PythonCommunication", new sb.SDK.ScriptExecutionHandler.PythonCommunication(instalize.GetAplicationStartupPath(), instalize.GetRootPrivatePath(), instalize.GetAplicationFromStartupPath(), window.isSB, IsDebug), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("ScanLocalAreaNetworkSB", new sb.ATPI.Network.NetworkCommunicator(), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("TorviMexScannerSB", new sb.ATPI.Network.NetworkCommunicator(), BindingOptions.DefaultBinder);
+            browser.browser.JavascriptObjectRepository.Register("ScreenshotCapturerSB", new sb.ATPI.ScreenCapture.ScreenCaptureManagerTEST(), BindingOptions.DefaultBinder);
             if(IsDebug) {
                 browser.browser.JavascriptObjectRepository.Register("Crash", new TorviMex.sb.ATPI.TESTY.Crash(), BindingOptions.DefaultBinder);
             }

@@ -16,7 +16,8 @@ namespace TorviMex.sb.ATPI.ScreenCapture
 {
     class ScreenCaptureManagerTEST
     {
-        private const string FFmpegExecutablePath = @"C:\Path\to\ffmpeg.exe";
+        // Set with the TORVIMEX_FFMPEG_PATH environment variable; without it, ffmpeg is found on PATH.
+        internal static string FFmpegExecutablePath { get; set; } = Environment.GetEnvironmentVariable("TORVIMEX_FFMPEG_PATH") ?? "ffmpeg";
 
         public async Task<string> CaptureApplicationAndEncodeToMP4(string applicationName, string outputPath, int fps, bool captureAudio, int quality, int width, int height, string codec)
         {

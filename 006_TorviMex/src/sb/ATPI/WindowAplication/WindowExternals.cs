@@ -2,8 +2,6 @@ using TorviMex.sb.ATPI.WindowAplication.Abstract;
 using TorviMex.sb.Instalize;
 using TorviMex.sb.Save;
 using TorviMex.sb.SDK;
-using TorviMex.sb.SDK.AsynchronousProgram;
-using TorviMex.sb.SDK.Calendar;
 using TorviMex.sb.SDK.ExceptionSB;
 using System;
 using System.Linq;
@@ -39,8 +37,8 @@ namespace TorviMex.sb.ATPI.WindowAplication
                 Application.Current.Dispatcher.Invoke(() =>
                 {
 
-                    // A new, unshown window is passed, not an existing application window.
-                    WindowExternal.MaximizeToFirstMonitor(new Window());
+                    // The active window, or the main window when none is active.
+                    WindowExternal.MaximizeToFirstMonitor(WindowExternal.GetActiveScreen());
                 });
             }
             catch (Exception ex)
@@ -56,7 +54,7 @@ namespace TorviMex.sb.ATPI.WindowAplication
                 Application.Current.Dispatcher.Invoke(() =>
                 {
 
-                    WindowExternal.MaximizeToSecondMonitor(new Window());
+                    WindowExternal.MaximizeToSecondMonitor(WindowExternal.GetActiveScreen());
                 });
             }
             catch (Exception ex)
@@ -86,20 +84,28 @@ namespace TorviMex.sb.ATPI.WindowAplication
             }
         }
 
-        public void GetActiveScreen()
+        /// <summary>
+        /// Result holds the one screen that shows the active window.
+        /// </summary>
+        public MultiplyResponseScreen GetActiveScreen()
         {
             try
             {
-
-                WindowExternal.GetActiveScreen();
-                Application.Current.Dispatcher.Invoke(() =>
+                // Application windows may only be read on the UI thread.
+                return Application.Current.Dispatcher.Invoke(() =>
                 {
+                    Window window = WindowExternal.GetActiveScreen();
 
-
+                    return new MultiplyResponseScreen
+                    {
+                        Success = true,
+                        Result = new[] { System.Windows.Forms.Screen.FromHandle(new System.Windows.Interop.WindowInteropHelper(window).Handle) },
+                    };
                 });
             }
             catch (Exception ex)
             {
+                return new MultiplyResponseScreen { Success = false };
             }
         }
 

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.Drawing;
 using System.Linq;
-using static TorviMex.Log;
 
 namespace TorviMex.sb.SDK.Information
 {
@@ -55,7 +54,7 @@ namespace TorviMex.sb.SDK.Information
                 if (!packageManager.IsValidJsonFile(data))
                 {
                     logs.Error($"Scheme file package.json is damaged of Path: {packageManager.GetPackageFilePath()}");
-                    AlertManager.Critical("Scheme file package.json is damaged", "Critical Error");
+                    AlertDamaged();
                     Environment.Exit(0);
                 }
 
@@ -63,6 +62,9 @@ namespace TorviMex.sb.SDK.Information
             }
 
             DataGenerated = DateTime.Now;
+
+            // Kept apart, so that building the class names no WPF type until a manifest is damaged.
+            static void AlertDamaged() => AlertManager.Critical("Scheme file package.json is damaged", "Critical Error");
         }
 
         public string GetConfigPath() => _configPath;

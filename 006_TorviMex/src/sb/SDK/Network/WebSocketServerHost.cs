@@ -1,5 +1,3 @@
-using TorviMex.sb.SDK.Algorithm.Exif;
-using TorviMex.sb.SDK.Browser;
 using TorviMex.sb.SDK.Information;
 using System;
 
@@ -10,10 +8,7 @@ namespace TorviMex.sb.SDK.Network
     using System.Windows;
     using WebSocketSharp.Net;
     using WebSocketSharp.Server;
-    using TorviMex.sb.SDK.Plugin.Api;
-    using TorviMex.sb.SDK.Legacy;
     using System.Windows.Threading;
-    using TorviMex.sb.SDK.Algorithm;
 
     public class WebSocketServerHost
     {

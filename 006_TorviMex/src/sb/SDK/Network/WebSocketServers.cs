@@ -37,7 +37,7 @@ namespace TorviMex.sb.SDK.Network
             
             string js = webSocketWebConcoleConstructor.ToJson("TorviMex", "NEW", Version,wscl);
 
-            SendJson(js);
+            Send(js);
 
             Browser.browser.EvaluateScriptAsync($"TorviMex.WebSocketMessageHandle.open({JsonSerializer.Serialize(js)})");
 

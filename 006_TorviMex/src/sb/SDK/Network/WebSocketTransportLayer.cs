@@ -1,11 +1,9 @@
-using CefSharp.DevTools.Input;
 using TorviMex.sb.SDK.Information;
 using System.Net.Sockets;
 
 namespace TorviMex.sb.SDK.Network
 {
     using TorviMex.SBWindow.Browser.HWND;
-    using TorviMex.sb.SDK.Browser;
     using System.Windows;
 
     /// <summary>

@@ -54,6 +54,8 @@ namespace TorviMex.sb.SDK.Profile
             {
                 _ProfilePath = startupInformation.GetConfigPath() + "\\profile\\";
             }
+
+            LoadProfiles();
         }
         public bool IsMainProfile()
         {
@@ -95,7 +97,7 @@ namespace TorviMex.sb.SDK.Profile
         public void SetActiveProfile(string profilePath)
         {
             // Only paths in _profiles are accepted, and that set is filled only through AddProfile
-            // or ImportProfile here, so SetActiveProfile does nothing for an unregistered path.
+            // or ImportProfile (or ps.json at start), so SetActiveProfile does nothing for an unregistered path.
             // Failing either check leaves ActiveProfile and the event untouched.
             if (_profiles.Contains(profilePath) && ValidateProfile(profilePath))
             {

@@ -14,20 +14,27 @@ namespace TorviMex.sb.SDK.ScriptExecutionHandler
     class PythonCommunication
     {
         public bool isSB;
+        private readonly string[] _paths;
         private readonly ScriptEngine _engine;
         private readonly ScriptScope _scope;
 
-        public PythonCommunication(bool isSB)
+        /// <summary>
+        /// A file path is taken as given, else looked up in rootPrivatePath, then in the folder the
+        /// application was started from, then in startupPath.
+        /// </summary>
+        public PythonCommunication(string startupPath, string rootPrivatePath, string fromStartupPath, bool isSB, bool isDebug)
         {
             this.isSB = isSB;
+            _paths = new[] { "", rootPrivatePath, fromStartupPath, startupPath };
             _engine = Python.CreateEngine();
             _scope = _engine.CreateScope();
         }
 
-        protected string ExecutePythonFile(string filePath, string parametersJson)
+        public string ExecutePythonFile(string filePath, string parametersJson)
         {
             try {
-                if (!File.Exists(filePath))
+                filePath = _paths.Select(p => p + filePath).FirstOrDefault(File.Exists);
+                if (filePath == null)
                 {
                     return "false";
                 }
@@ -69,7 +76,7 @@ namespace TorviMex.sb.SDK.ScriptExecutionHandler
                 }
             }
         }
-        protected string ExecutePythonScript(string scriptCode, string parametersJson)
+        public string ExecutePythonScript(string scriptCode, string parametersJson)
         {
             try
             {

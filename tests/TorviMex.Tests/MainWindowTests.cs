@@ -1,0 +1,87 @@
+using System.Collections.Specialized;
+using CefSharp;
+using TorviMex.sb.Transport;
+using TorviMex.SBWindow;
+using Xunit;
+
+namespace TorviMex.Tests;
+
+/// <summary>
+/// The main window's parts that need no WPF type: the sb://torvimex/ scheme (as CEF asks the
+/// registered CustomSchemeHandlerFactory) and the file path a second start hands over the pipe.
+/// </summary>
+public class MainWindowTests : IDisposable
+{
+    private readonly string folder = Path.Combine(Path.GetTempPath(), "h4-" + Guid.NewGuid());
+    private readonly string root;
+
+    public MainWindowTests()
+    {
+        root = Path.Combine(folder, "Root_Private");
+        Directory.CreateDirectory(Path.Combine(root, "css"));
+        Directory.CreateDirectory(Path.Combine(folder, "Root_Private2"));
+        File.WriteAllText(Path.Combine(root, "TorviMex.html"), "<html>start</html>");
+        File.WriteAllText(Path.Combine(root, "css", "my site.css"), "body{}");
+        File.WriteAllText(Path.Combine(root, "data.bin"), "x");
+        File.WriteAllText(Path.Combine(folder, "secret.txt"), "secret");
+        File.WriteAllText(Path.Combine(folder, "Root_Private2", "page.html"), "other");
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(folder, true);
+    }
+
+    private class Request : IRequest
+    {
+        public string Url { get; set; }
+        public NameValueCollection Headers { get; set; } = new NameValueCollection();
+    }
+
+    private IResourceHandler Get(string url)
+    {
+        return new CustomSchemeHandlerFactory(root).Create(null, null, "sb", new Request { Url = url });
+    }
+
+    [Fact]
+    public void SchemeServesRootPrivateFilesWithTheirMimeTypes()
+    {
+        using (var page = Get("sb://torvimex/TorviMex.html"))
+        using (var reader = new StreamReader(page.Stream))
+        {
+            Assert.Equal("text/html", page.MimeType);
+            Assert.Equal("<html>start</html>", reader.ReadToEnd());
+        }
+        using (var css = Get("sb://torvimex/css/my%20site.css?v=2"))
+            Assert.Equal("text/css", css.MimeType);
+        using (var other = Get("sb://torvimex/data.bin"))
+            Assert.Equal("application/octet-stream", other.MimeType);
+    }
+
+    [Theory]
+    [InlineData("sb://torvimex/../secret.txt")]
+    [InlineData("sb://torvimex/%2e%2e/secret.txt")]
+    [InlineData("sb://torvimex/css/..%2F..%2Fsecret.txt")]
+    [InlineData("sb://torvimex/../Root_Private2/page.html")]
+    [InlineData("sb://torvimex/missing.html")]
+    public void SchemeRefusesPathsOutsideRootPrivateAndMissingFiles(string url)
+    {
+        Assert.Null(Get(url));
+    }
+
+    [Fact]
+    public async Task SecondStartHandsItsFilePathToTheRunningInstance()
+    {
+        var received = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+        var server = new PipeServer { PathReceived = path => received.TrySetResult(path) };
+        new Thread(server.RunPipeServer) { IsBackground = true }.Start();
+
+        string file = Path.Combine(folder, "my app.sbe");
+        Task send = PipeClient.SendFilePathToRunningInstance(file);
+
+        Assert.Same(received.Task, await Task.WhenAny(received.Task, Task.Delay(10000)));
+        Assert.Equal(file, await received.Task);
+        Assert.Equal(file, server.PilePathTextBox);
+        await send.WaitAsync(TimeSpan.FromSeconds(10));
+    }
+}

@@ -1,0 +1,180 @@
+using TorviMex.sb.Instalize;
+using TorviMex.sb.SDK;
+using TorviMex.sb.SDK.BackUp;
+using TorviMex.sb.SDK.Information;
+using TorviMex.sb.SDK.Package;
+using TorviMex.sb.SDK.Profile;
+using Xunit;
+
+namespace TorviMex.Tests;
+
+/// <summary>
+/// Startup data on a temporary folder: the user folders (XDG_CONFIG_HOME, which ApplicationData follows
+/// on Linux) and the current folder point into it.
+/// </summary>
+[Collection("Process")]
+public class StartupDataTests : IDisposable
+{
+    static readonly char S = Path.DirectorySeparatorChar;
+    readonly string _root = Path.Combine(Path.GetTempPath(), "h3-" + Guid.NewGuid().ToString("N"));
+    readonly string _oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    readonly string _oldDirectory = Directory.GetCurrentDirectory();
+
+    public StartupDataTests()
+    {
+        Directory.CreateDirectory(_root);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "cfg"));
+    }
+
+    public void Dispose()
+    {
+        Directory.SetCurrentDirectory(_oldDirectory);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
+        Directory.Delete(_root, true);
+    }
+
+    string Dir(params string[] parts)
+    {
+        var path = Path.Combine(new[] { _root }.Concat(parts).ToArray()) + S;
+        Directory.CreateDirectory(path);
+        return path;
+    }
+
+    static string Write(string path, string text)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllText(path, text);
+        return path;
+    }
+
+    [Fact]
+    public async Task BackUp_then_restore_into_an_empty_profile()
+    {
+        string profile = Dir("Profile"), backUp = _root + S + "BackUp" + S + "Temp" + S;
+        Write(profile + "Default" + S + "Cookies", "cookie");
+        Write(profile + "Local State", "state");
+        var manager = new BackUpManger(profile, backUp);
+
+        // No backup folder yet (first start): the window goes straight on.
+        Assert.False(manager.CheckBackUpIsSet());
+        Assert.True(await manager.SaveFileAsync(profile));
+        Assert.True(manager.CheckBackUpIsSet());
+        Assert.Equal("cookie", File.ReadAllText(backUp + "Default" + S + "Cookies"));
+
+        Directory.Delete(profile, true);
+        Directory.CreateDirectory(profile + "Default");
+        Assert.False(manager.CheckDataIsSet());
+
+        var percents = new List<int>();
+        Assert.True(manager.RestoreBackUp((file, percent) => percents.Add(percent)));
+        Assert.True(manager.CheckDataIsSet());
+        Assert.Equal("cookie", File.ReadAllText(profile + "Default" + S + "Cookies"));
+        Assert.Equal("state", File.ReadAllText(profile + "Local State"));
+        Assert.Equal(new[] { 50, 100 }, percents);
+    }
+
+    [Fact]
+    public async Task BackUp_refuses_a_file_over_1GB_and_keeps_the_old_backup()
+    {
+        string profile = Dir("Profile"), backUp = Dir("BackUp");
+        Write(backUp + "old", "old");
+        using (var big = File.Create(profile + "big.bin")) big.SetLength(1_000_000_001);
+
+        Assert.False(await new BackUpManger(profile, backUp).SaveFileAsync(profile));
+        Assert.Equal("old", File.ReadAllText(backUp + "old"));
+        Assert.False(File.Exists(backUp + "big.bin"));
+        Assert.Contains("big.bin", File.ReadAllText(Path.Combine(_root, "Bakup.lock")));
+    }
+
+    [Fact]
+    public void PackageManager_reads_a_good_a_damaged_and_a_missing_package()
+    {
+        var good = new PackageManager(Write(Dir("good") + "package.json", "{\"metadata\":{\"title\":\"Box\"}}"));
+        Assert.True(good.PackageFileExists());
+        dynamic data = good.ParsePackageFileFromJson(true);
+        Assert.True(good.IsValidJsonFile(data));
+        Assert.Equal("Box", (string)data.metadata.title);
+        Assert.Same(data, good.ParsePackageFileFromJson(true));
+        Assert.Same(data, good._packageFileJson);
+
+        var damaged = new PackageManager(Write(Dir("bad") + "package.json", "{\"metadata\":"));
+        Assert.True(damaged.PackageFileExists());
+        Assert.False(damaged.IsValidJsonFile(damaged.ParsePackageFileFromJson(true)));
+
+        var missing = new PackageManager(_root + S + "none" + S + "package.json");
+        Assert.False(missing.PackageFileExists());
+        Assert.Null(missing.GetPackageFileContent());
+        Assert.False(missing.IsValidJsonFile(missing.ParsePackageFileFromJson(true)));
+    }
+
+    TorviMexStartupInformation Startup(string[] args, PackageManager package, InstalizeManager instalize)
+        => new TorviMexStartupInformation(args, package, new TorviMex.Config.Config(), instalize, new Log());
+
+    [Fact]
+    public void StartupInformation_takes_content_from_a_sbe_argument_or_from_the_root()
+    {
+        var instalize = new InstalizeManager(null, false);
+        string app = Dir("app");
+        string sbe = Write(app + "main.sbe", "<html></html>");
+        var package = new PackageManager(Write(app + "package.json", "{\"apiVersion\":\"2\",\"metadata\":{\"title\":\"Box\",\"version\":\"1.0\",\"icon\":\"i.png\"}}"));
+
+        var withSbe = Startup(new[] { "TorviMex.exe", sbe }, package, instalize);
+        Assert.Equal(app.TrimEnd(S) + "\\", withSbe.GetConfigPath());
+        Assert.False(withSbe.IsMainPath());
+        Assert.Equal("main.sbe", withSbe.GetFileName());
+        Assert.Equal("Box", withSbe.GetTitle());
+        Assert.Equal("2", withSbe.GetApiVersion());
+        Assert.Equal(withSbe.GetConfigPath() + "i.png", withSbe.GetIconPath());
+
+        // Without a .sbe the root holds TorviMex.html (Config is a debug build, so the debug root).
+        var plain = Startup(new[] { "TorviMex.exe" }, new PackageManager(null), instalize);
+        Assert.True(plain.IsMainPath());
+        Assert.Equal("TorviMex.html", plain.GetFileName());
+        Assert.Null(plain.GetTitle());
+    }
+
+    [Fact]
+    public void ProfileManager_adds_activates_keeps_five_recent_and_exports_then_imports()
+    {
+        var instalize = new InstalizeManager(null, false);
+        var package = new PackageManager(null);
+        var startup = Startup(new[] { "TorviMex.exe" }, package, instalize);
+        var manager = new ProfileManager(startup, package, instalize);
+
+        var profiles = Enumerable.Range(0, 6).Select(i => Dir("profiles", "p" + i).TrimEnd(S)).ToList();
+        foreach (var profile in profiles)
+        {
+            Write(Path.Combine(profile, "ps.json"), "{}");
+            Write(Path.Combine(profile, "Data", "a.txt"), "a");
+            manager.AddProfile(profile);
+            manager.SetActiveProfile(profile);
+        }
+        manager.SetActiveProfile(profiles[3]);
+
+        var recent = new List<string> { profiles[3], profiles[5], profiles[4], profiles[2], profiles[1] };
+        Assert.Equal(profiles[3], manager.GetActiveProfile());
+        Assert.Equal(recent, manager.GetRecentProfiles());
+        // The next start reads the list back from ps.json.
+        Assert.Equal(recent, new ProfileManager(startup, package, instalize).GetRecentProfiles());
+
+        string export = Dir("export"), import = Dir("import");
+        manager.ExportProfile(profiles[0], export);
+        manager.ImportProfile(export + "p0.zip", import);
+        manager.SetActiveProfile(Path.Combine(import, "p0"));
+        Assert.Equal(Path.Combine(import, "p0"), manager.GetActiveProfile());
+        Assert.Equal("a", File.ReadAllText(Path.Combine(import, "p0", "Data", "a.txt")));
+    }
+
+    [Fact]
+    public void LogCef_numbers_its_files_in_numeric_order()
+    {
+        Directory.SetCurrentDirectory(_root);
+        LogCef.SaveToFile("A", "first");
+        Assert.Equal("first", File.ReadAllText(Path.Combine(_root, "Log", "TorviMex_Debug-A0.json")));
+
+        Write(Path.Combine(_root, "Log", "TorviMex_Debug-A9.json"), "");
+        Write(Path.Combine(_root, "Log", "TorviMex_Debug-A10.json"), "");
+        LogCef.SaveToFile("A", "next");
+        Assert.Equal("next", File.ReadAllText(Path.Combine(_root, "Log", "TorviMex_Debug-A11.json")));
+    }
+}
