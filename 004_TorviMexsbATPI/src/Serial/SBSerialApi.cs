@@ -42,9 +42,13 @@ namespace TorviMex.sb.ATPI.Serial
 
         private void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            if (callbackName == null) return;
+            if (callbackName != null) SendToPage(_serialPort.ReadExisting());
+        }
+
+        private void SendToPage(string data)
+        {
             browse ??= host.browser;
-            browse.ExecuteScriptAsync(callbackName + "(" + JsonConvert.SerializeObject(_serialPort.ReadExisting()) + ")");
+            browse.ExecuteScriptAsync(callbackName + "(" + JsonConvert.SerializeObject(data) + ")");
         }
 
         /// <summary>
