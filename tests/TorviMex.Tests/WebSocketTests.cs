@@ -38,7 +38,7 @@ public class WebSocketTests
         var list = new WebSocketClientList();
         list.Add("id1", "guid-1", "127.0.0.1", "5001", "127.0.0.1:5001", "InterNetwork", null);
 
-        string js = new WebSocketWebConcoleConstructor().ToJson("TorviMex", "MESSAGE", 1.0f, WebSocketClientListAbstract.ConvertToJson(list.get("id1")), "hello");
+        string js = new WebSocketWebConcoleConstructor().ToJson("TorviMex", "MESSAGE", 1.0f, (object)WebSocketClientListAbstract.ConvertToJson(list.get("id1")), "hello");
         var envelope = JObject.Parse(js);
 
         Assert.Equal("TorviMex", (string)envelope["name"]);

@@ -98,6 +98,8 @@ namespace TorviMex.SBWindow
             packageManager = new PackageManager(System.IO.Path.Combine(content.isCustom() ? System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(content.Path)) : instalize.GetRootPrivatePath(), "package.json"));
             startupInformation = new TorviMexStartupInformation(commandLineArgs, packageManager, config, instalize, Logs);
             profileManager = new ProfileManager(startupInformation, packageManager, instalize);
+            // The timed backup of the profile, every five minutes while the window runs
+            _ = new sb.SDK.BackUp.BackUpManger(instalize.GetProfileFolderPath(), instalize.GetProfileTempFolderPath()).SaveBackUp();
             isSB = startupInformation.IsMainPath();
 
             // CEF

@@ -25,7 +25,7 @@ namespace TorviMex.SBWindow.End
             if (File.Exists(LogsCef))
                 LogCef.SaveToFile("Browser", File.ReadAllText(LogsCef));
 
-            await new BackUpManger(Profile, BackUp).SaveBackUp();
+            await new BackUpManger(Profile, BackUp).SaveBackUp(null);
 
             log.Information("TorviMex saved the profile " + Profile + " to " + BackUp + ", logs in " + LogPath);
         }
