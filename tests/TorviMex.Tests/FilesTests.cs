@@ -22,7 +22,7 @@ public class FilesTests : IDisposable
 
     public FilesTests()
     {
-        Directory.CreateDirectory(root);
+        Directory.CreateDirectory(Path.Combine(root, "cfg"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "cfg"));
     }
 

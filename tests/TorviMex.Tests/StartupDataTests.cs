@@ -22,7 +22,7 @@ public class StartupDataTests : IDisposable
 
     public StartupDataTests()
     {
-        Directory.CreateDirectory(_root);
+        Directory.CreateDirectory(Path.Combine(_root, "cfg"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_root, "cfg"));
     }
 
