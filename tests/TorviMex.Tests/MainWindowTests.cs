@@ -72,16 +72,16 @@ public class MainWindowTests : IDisposable
     [Fact]
     public async Task SecondStartHandsItsFilePathToTheRunningInstance()
     {
-        var received = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
-        var server = new PipeServer { PathReceived = path => received.TrySetResult(path) };
-        new Thread(server.RunPipeServer) { IsBackground = true }.Start();
+        string received = null;
+        // The handler ends the server's endless loop once the path is in, so no pipe stays open.
+        var server = new PipeServer { PathReceived = path => { received = path; throw new OperationCanceledException(); } };
+        Task running = Task.Run(server.RunPipeServer);
 
         string file = Path.Combine(folder, "my app.sbe");
-        Task send = PipeClient.SendFilePathToRunningInstance(file);
+        await PipeClient.SendFilePathToRunningInstance(file).WaitAsync(TimeSpan.FromSeconds(10));
 
-        Assert.Same(received.Task, await Task.WhenAny(received.Task, Task.Delay(10000)));
-        Assert.Equal(file, await received.Task);
+        await Assert.ThrowsAsync<OperationCanceledException>(() => running.WaitAsync(TimeSpan.FromSeconds(10)));
+        Assert.Equal(file, received);
         Assert.Equal(file, server.PilePathTextBox);
-        await send.WaitAsync(TimeSpan.FromSeconds(10));
     }
 }

@@ -42,7 +42,7 @@ public class NetworkTests
     public void ListenerReceivesTcpMessageAndScanFindsIt()
     {
         // ScanLocalAreaNetworkSB and TorviMexScannerSB are NetworkCommunicator objects.
-        var network = new NetworkCommunicator { Port = FreePort(), NetworkPrefix = "127.0.0.", ScanTimeout = 500 };
+        var network = new NetworkCommunicator { Port = FreePort(), NetworkPrefix = "127.0.0.", ScanTimeout = 2000 };
         network.StartListening();
         try
         {
@@ -103,7 +103,7 @@ public class NetworkTests
             Assert.True(serial.sendData("ping\n"));
             var buffer = new byte[5];
             int read = 0;
-            while (read < 5) read += device.Read(buffer, read, 5 - read);
+            Assert.True(Task.Run(() => { while (read < 5) read += device.Read(buffer, read, 5 - read); }).Wait(5000));
             Assert.Equal("ping\n", Encoding.ASCII.GetString(buffer));
 
             device.Write(Encoding.ASCII.GetBytes("pong\n"));

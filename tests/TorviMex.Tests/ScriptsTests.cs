@@ -29,17 +29,19 @@ public class ScriptsTests : IDisposable
     [Fact]
     public async Task HttpHost_ServesHomePage_AndIsGoneAfterKill()
     {
-        File.WriteAllText(dir + "index.html", "<p>home</p>");
+        File.WriteAllText(Directory.CreateDirectory(dir + "site").FullName + "/index.html", "<p>home</p>");
+        File.WriteAllText(Directory.CreateDirectory(dir + "site2").FullName + "/secret.html", "secret");
         var manager = new HttpHostManager("null", "null");
 
-        MultiplyResponse started = manager.InstalizeProcess(dir, "index.html");
+        MultiplyResponse started = manager.InstalizeProcess(dir + "site", "index.html");
         using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         string url = $"http://127.0.0.1:{started.Result}/";
         try
         {
             Assert.True(started.Success);
             Assert.Equal("<p>home</p>", await http.GetStringAsync(url));
-            Assert.Equal(404, (int)(await http.GetAsync(url + "..%2F..%2Fetc%2Fpasswd")).StatusCode);
+            // A folder beside it whose name starts with the served folder's name is outside it too.
+            Assert.Equal(404, (int)(await http.GetAsync(url + "..%2Fsite2%2Fsecret.html")).StatusCode);
         }
         finally
         {

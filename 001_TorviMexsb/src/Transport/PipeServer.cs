@@ -9,8 +9,8 @@ using TorviMex;
 
 namespace TorviMex.sb.Transport;
 /// <summary>
-/// Receives file paths from other instances over a named pipe; only PilePathTextBox shows the
-/// result.
+/// Receives file paths from other instances over a named pipe; PilePathTextBox keeps the last one
+/// and PathReceived hands each one on.
 /// </summary>
 class PipeServer
 {

@@ -23,7 +23,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>True if the message is sent successfully, otherwise False.</returns>
         public bool Send(string ID, string message)
         {
-            var client = WSSH?.webSocketClientList.get(ID);
+            var client = WSSH.webSocketClientList.get(ID);
             if (client == null)
                 return false;
 
@@ -38,7 +38,7 @@ namespace TorviMex.sb.ATPI.Network
         /// <returns>True if the WebSocket connection was successfully stopped; otherwise False.</returns>
         public bool Stop(string ID)
         {
-            var client = WSSH?.webSocketClientList.get(ID);
+            var client = WSSH.webSocketClientList.get(ID);
             if (client == null)
                 return false;
 

@@ -51,7 +51,7 @@ namespace TorviMex.sb.ATPI.SchelScript
         /// Executes an script in the node.js server.
         /// </summary>
         /// <param name="script">The script to be executed, containing the name of the function to be executed, e.g., test();.</param>
-        /// <param name="callback">The callback function that will be invoked before send data script.</param>
+        /// <param name="callback">The callback function that will be invoked with the script's result or error.</param>
         public async void RunScriptFromString(string script, string callback, string idFrame)
         {
             try

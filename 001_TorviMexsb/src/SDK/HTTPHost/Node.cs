@@ -22,7 +22,7 @@ static class Node
                     const url = decodeURIComponent(req.url.split('?')[0]);
                     const file = p.join(root, url === '/' ? home : url);
                     fs.readFile(file, (error, data) => {{
-                        if (error || !file.startsWith(root)) {{ res.writeHead(404); return res.end(); }}
+                        if (error || !file.startsWith(root + p.sep)) {{ res.writeHead(404); return res.end(); }}
                         res.writeHead(200, {{ 'Content-Type': types[p.extname(file).toLowerCase()] || 'application/octet-stream', 'Server': {JsonSerializer.Serialize(name)} }});
                         res.end(data);
                     }});

@@ -22,8 +22,10 @@ namespace TorviMex.SBWindow.End
         /// </summary>
         public async Task InitSave(string LogsCef, string BackUp, string Profile, string LogPath, dynamic log)
         {
+            // CEF keeps its log open for writing while it runs, so it is read with write sharing.
             if (File.Exists(LogsCef))
-                LogCef.SaveToFile("Browser", File.ReadAllText(LogsCef));
+                using (StreamReader cefLog = new StreamReader(new FileStream(LogsCef, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    LogCef.SaveToFile("Browser", cefLog.ReadToEnd());
 
             await new BackUpManger(Profile, BackUp).SaveBackUp(null);
 
