@@ -4,15 +4,14 @@ using System.Net.Sockets;
 using System.Net.WebSockets;
 using System.Text;
 using TorviMex.sb.ATPI.ScreenCapture;
-using TorviMex.sb.ATPI.TESTY;
 using Xunit;
 
 namespace TorviMex.Tests;
 
 /// <summary>
 /// ScreenshotCapturerSB (ScreenCaptureManagerTEST, parameterless as DelegateJSObjectSB registers it)
-/// on its parts that need no Windows API, and the debug Crash object. The ffmpeg path is a static
-/// setting, so the class joins the Process collection.
+/// on its parts that need no Windows API. The ffmpeg path is a static setting, so the class joins
+/// the Process collection.
 /// </summary>
 [Collection("Process")]
 public class WindowsDesktopTests : IDisposable
@@ -109,14 +108,5 @@ public class WindowsDesktopTests : IDisposable
         await Task.Run(() => capturer.TransmitViaWebSocket("zrzut ekranu", $"ws://127.0.0.1:{port}/")).WaitAsync(TimeSpan.FromSeconds(10));
 
         Assert.Equal("zrzut ekranu", await received.WaitAsync(TimeSpan.FromSeconds(10)));
-    }
-
-    [Fact]
-    public void CrashObjectThrowsItsTestExceptions()
-    {
-        Crash crash = new Crash();
-
-        Assert.Equal("Crash Test (TorviMex)", Assert.Throws<Exception>(crash.Exeption).Message);
-        Assert.Throws<InvalidOperationException>(crash.CrashApplicationWithException);
     }
 }

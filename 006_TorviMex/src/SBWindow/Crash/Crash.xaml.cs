@@ -135,6 +135,8 @@ namespace TorviMex.SBWindow.Crash
                 exProcess.Start();
             });
             thread.Start();
+            // after an unhandled exception the process ends when Crash returns
+            thread.Join();
         }
 
 
