@@ -25,6 +25,9 @@ public class MainWindowTests : IDisposable
         File.WriteAllText(Path.Combine(root, "data.bin"), "x");
         File.WriteAllText(Path.Combine(folder, "secret.txt"), "secret");
         File.WriteAllText(Path.Combine(folder, "Root_Private2", "page.html"), "other");
+        Directory.CreateDirectory(Path.Combine(folder, "clock"));
+        File.WriteAllText(Path.Combine(folder, "clock", "clock.sbe"), "<html>clock</html>");
+        File.WriteAllText(Path.Combine(folder, "clock", "app.js"), "tick()");
     }
 
     public void Dispose()
@@ -38,13 +41,13 @@ public class MainWindowTests : IDisposable
         public NameValueCollection Headers { get; set; } = new NameValueCollection();
     }
 
-    private IResourceHandler Get(string url)
+    private IResourceHandler Get(string url, string rootFolder = null)
     {
-        return new CustomSchemeHandlerFactory(root).Create(null, null, "sb", new Request { Url = url });
+        return new CustomSchemeHandlerFactory(rootFolder ?? root).Create(null, null, "sb", new Request { Url = url });
     }
 
     [Fact]
-    public void SchemeServesRootPrivateFilesWithTheirMimeTypes()
+    public void SchemeServesRootPrivateOrTheContentFolderWithTheirMimeTypes()
     {
         using (var page = Get("sb://torvimex/TorviMex.html"))
         using (var reader = new StreamReader(page.Stream))
@@ -56,6 +59,18 @@ public class MainWindowTests : IDisposable
             Assert.Equal("text/css", css.MimeType);
         using (var other = Get("sb://torvimex/data.bin"))
             Assert.Equal("application/octet-stream", other.MimeType);
+
+        // A .sbe content file: its own folder is the root and the .sbe is the start page
+        string content = Path.Combine(folder, "clock");
+        using (var page = Get("sb://torvimex/clock.sbe", content))
+        using (var reader = new StreamReader(page.Stream))
+        {
+            Assert.Equal("text/html", page.MimeType);
+            Assert.Equal("<html>clock</html>", reader.ReadToEnd());
+        }
+        using (var script = Get("sb://torvimex/app.js", content))
+            Assert.Equal("text/javascript", script.MimeType);
+        Assert.Null(Get("sb://torvimex/../Root_Private/TorviMex.html", content));
     }
 
     [Theory]

@@ -5,7 +5,7 @@ using System.IO;
 namespace TorviMex.SBWindow
 {
     /// <summary>
-    /// Answers sb://torvimex/ requests with the files under Root_Private.
+    /// Answers sb://torvimex/ requests with the files under Root_Private, or under the folder of a .sbe content file.
     /// </summary>
     public class CustomSchemeHandlerFactory : ISchemeHandlerFactory
     {
@@ -13,6 +13,8 @@ namespace TorviMex.SBWindow
         {
             { ".html", "text/html" },
             { ".htm", "text/html" },
+            // a content file (.sbe) takes the place of the start page
+            { ".sbe", "text/html" },
             { ".js", "text/javascript" },
             { ".mjs", "text/javascript" },
             { ".css", "text/css" },
@@ -47,7 +49,7 @@ namespace TorviMex.SBWindow
         }
 
         /// <summary>
-        /// sb://torvimex/a/b.html gives Root_Private/a/b.html; null for a path outside Root_Private or
+        /// sb://torvimex/a/b.html gives &lt;root&gt;/a/b.html; null for a path outside the root folder or
         /// a missing file.
         /// </summary>
         public CustomResourceHandler GetResourceHandler(string url)

@@ -21,7 +21,7 @@ namespace TorviMex.SBWindow
                 window.WSSHReserve.Stop();
 
                 InstalizeManager instalize = new InstalizeManager(null, false);
-                // EndApp stays open while saving, so the app does not end with the last window.
+                // EndApp shows while saving; the app ends by the Shutdown below (TorviMexs sets OnExplicitShutdown).
                 End.EndApp endApp = new End.EndApp();
                 endApp.Show();
                 await endApp.InitSave(instalize.GetLogFolderPath() + TorviMexs.CefLogFileName, instalize.GetProfileTempFolderPath(), instalize.GetProfileFolderPath(), instalize.GetLogFolderPath(), window.Logs);

@@ -76,6 +76,8 @@ namespace TorviMex.SBWindow
             InitializeComponent();
             AppDomain.CurrentDomain.UnhandledException += UnhandledExceptionHandler;
             Loaded += SB_Load;
+            // The app ends only by the Shutdown of SB_WindowCloseds, after saving, not with the last window
+            System.Windows.Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
             Closed += (sender, e) => new SB_WindowCloseds().SB_WindowClosed(this);
         }
 
@@ -110,7 +112,8 @@ namespace TorviMex.SBWindow
             settings.LogFile = instalize.GetLogFolderPath() + CefLogFileName;
             if (config.IsDebug)
                 settings.CefCommandLineArgs["remote-debugging-port"] = "8088";
-            CustomSchemeHandlerFactory schemeHandlerFactory = new CustomSchemeHandlerFactory(instalize.GetRootPrivatePath());
+            // sb://torvimex/ serves Root_Private for the TorviMex page, else the content's own folder
+            CustomSchemeHandlerFactory schemeHandlerFactory = new CustomSchemeHandlerFactory(isSB ? instalize.GetRootPrivatePath() : startupInformation.GetConfigPath());
             settings.RegisterScheme(new CefCustomScheme { SchemeName = "sb", SchemeHandlerFactory = schemeHandlerFactory });
             RestoreBrowseSession.RemoveSession(instalize.GetProfileDefaultSession());
             Cef.Initialize(settings);
