@@ -46,6 +46,7 @@ public class FilesTests : IDisposable
         Assert.Equal(new[] { Path.Combine(tree, "a.txt") }, fs.ScanFile(tree, null));
         Assert.Equal(new[] { Path.Combine(tree, "sub") }, fs.ScanDir(tree));
         Assert.Equal("sub", Assert.Single(fs.ScanAllDir(tree)).Name);
+        Assert.Empty(fs.ScanAllDir(tree, "x*"));
         Assert.Null(fs.ScanSB(Path.Combine(root, "missing")));
         Assert.Null(fs.ScanDir(Path.Combine(root, "missing")));
     }
@@ -63,11 +64,15 @@ public class FilesTests : IDisposable
         Assert.Equal(root, info.DirectoryName);
         Assert.True(info.Exists);
         Assert.Null(fs.GetFileInfo(Path.Combine(root, "missing.txt")));
+        string large = Path.Combine(root, "large.bin");
+        using (var stream = File.Create(large)) stream.SetLength(3L << 30);
+        Assert.Equal(3L << 30, fs.GetFileInfo(large).Length);
 
         var dir = fs.GetDirInfo(root);
         Assert.Equal(Path.GetFileName(root), dir.Name);
         Assert.Equal(Path.GetDirectoryName(root), dir.Parent);
         Assert.True(dir.Exists);
+        Assert.Null(fs.GetDirInfo(Path.GetPathRoot(root)).Parent);
 
         Assert.NotEmpty(fs.GetDrivesInfo());
     }
@@ -128,6 +133,11 @@ public class FilesTests : IDisposable
     {
         Assert.True(new WindowExternals().SaveData("{\"s\":2}"));
 
-        Assert.Equal("{\"s\":2}" + Environment.NewLine, File.ReadAllText(new InstalizeManager().GetDataFolderPath() + "SBSData.sb"));
+        string saved = new InstalizeManager().GetDataFolderPath() + "SBSData.sb";
+        Assert.Equal("{\"s\":2}" + Environment.NewLine, File.ReadAllText(saved));
+        // A save that can't be written answers false.
+        File.Delete(saved);
+        Directory.CreateDirectory(saved);
+        Assert.False(new WindowExternals().SaveData("{}"));
     }
 }

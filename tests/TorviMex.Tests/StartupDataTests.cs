@@ -126,6 +126,10 @@ public class StartupDataTests : IDisposable
         Assert.Equal("2", withSbe.GetApiVersion());
         Assert.Equal(withSbe.GetConfigPath() + "i.png", withSbe.GetIconPath());
 
+        // A bare file name is found in the working folder.
+        Directory.SetCurrentDirectory(app);
+        Assert.Equal(withSbe.GetConfigPath(), Startup(new[] { "TorviMex.exe", "main.sbe" }, package, instalize).GetConfigPath());
+
         // Without a .sbe the root holds TorviMex.html (Config is a debug build, so the debug root).
         var plain = Startup(new[] { "TorviMex.exe" }, new PackageManager(null), instalize);
         Assert.True(plain.IsMainPath());
@@ -154,8 +158,12 @@ public class StartupDataTests : IDisposable
         var recent = new List<string> { profiles[3], profiles[5], profiles[4], profiles[2], profiles[1] };
         Assert.Equal(profiles[3], manager.GetActiveProfile());
         Assert.Equal(recent, manager.GetRecentProfiles());
+        Assert.Equal(6, manager.GetProfileCount());
+        Assert.True(manager.FindProfileByPath(profiles[2]));
         // The next start reads the list back from ps.json.
-        Assert.Equal(recent, new ProfileManager(startup, package, instalize).GetRecentProfiles());
+        var restarted = new ProfileManager(startup, package, instalize);
+        Assert.Equal(recent, restarted.GetRecentProfiles());
+        Assert.Equal(6, restarted.GetProfileCount());
 
         string export = Dir("export"), import = Dir("import");
         manager.ExportProfile(profiles[0], export);
@@ -163,6 +171,12 @@ public class StartupDataTests : IDisposable
         manager.SetActiveProfile(Path.Combine(import, "p0"));
         Assert.Equal(Path.Combine(import, "p0"), manager.GetActiveProfile());
         Assert.Equal("a", File.ReadAllText(Path.Combine(import, "p0", "Data", "a.txt")));
+
+        // A content file's package names its profile folder, given without a trailing separator.
+        string app = Dir("app"), own = Dir("own").TrimEnd(S);
+        var appPackage = new PackageManager(Write(app + "package.json", "{\"metadata\":{\"profilePath\":\"" + own + "\"}}"));
+        var appStartup = Startup(new[] { "TorviMex.exe", Write(app + "main.sbe", "<html></html>") }, appPackage, instalize);
+        Assert.Equal(own, new ProfileManager(appStartup, appPackage, instalize).GetProfileFolder());
     }
 
     [Fact]

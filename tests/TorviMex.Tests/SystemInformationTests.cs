@@ -84,6 +84,12 @@ namespace TorviMex.Tests
                 Assert.Equal(47, sensors.GetCPUTemperature());
                 Assert.Equal(47, sensors.GetCPUTemp());
 
+                // Sub-hardware is refreshed before its sensors are read.
+                var sub = new StandInHardware("Test CPU die", HardwareType.Cpu, new StandInSensor("Die", SensorType.Load, 5f));
+                cpu.AddSubHardware(sub);
+                Assert.Equal(4, sensors.GetObject().Count);
+                Assert.Equal(1, sub.UpdateCount);
+
                 // A temperature sensor without a reading ends in the error value.
                 cpu.AddSensor(new StandInSensor("Core #3", SensorType.Temperature));
                 Assert.Equal(-1, sensors.GetCPUTemperature());

@@ -43,12 +43,11 @@ namespace TorviMex.SBWindow.EndApp
             progressBar.IsIndeterminate = false;
             progressBar.Value = 0;
 
-            // Only exceptions raised while starting the task land here; errors inside the
-            // background work are not caught by this block.
+            // The background work is awaited, so its errors land here too.
             try
             {
                 // Startuj sprawdzanie i przywracanie w tle
-                _ = Task.Run(async () =>
+                await Task.Run(async () =>
                 {
                     // Runs off the UI thread, so every control change below goes through the
                     // dispatcher.

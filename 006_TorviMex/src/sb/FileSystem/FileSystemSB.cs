@@ -70,7 +70,7 @@ namespace TorviMex.sb.FileSystem
         }
 
         /// <summary>
-        /// Returns all direct subfolders of path, or null on failure.
+        /// Returns the subfolders of path that match pattern, searched as option says, or null on failure.
         /// </summary>
         public DirectoryInfo[] ScanAllDir(String path, String pattern = "*", SearchOption option = SearchOption.TopDirectoryOnly)
         {
@@ -78,7 +78,7 @@ namespace TorviMex.sb.FileSystem
             try
             {
                 DirectoryInfo dir = new DirectoryInfo(path);
-                return dir.GetDirectories();
+                return dir.GetDirectories(pattern, option);
             }
             catch (Exception ex)
             {
@@ -135,8 +135,7 @@ namespace TorviMex.sb.FileSystem
         {
             try
             {
-                // For a drive root such as "C:\\" Parent is null, so building the object throws
-                // and the method returns null.
+                // For a drive root such as "C:\\" Parent is null, and so is the Parent field.
                 DirectoryInfo file = new DirectoryInfo(path);
                 SchemeDirInfo schemeDirInfo = new SchemeDirInfo
                 {
@@ -156,7 +155,7 @@ namespace TorviMex.sb.FileSystem
 
                     LastWriteTimeUtc = file.LastWriteTimeUtc.ToString(),
 
-                    Parent = file.Parent.ToString(),
+                    Parent = file.Parent?.ToString(),
                     Root = file.Root.ToString(),
                 };
                 return schemeDirInfo;
@@ -177,8 +176,6 @@ namespace TorviMex.sb.FileSystem
                 // Exists true.
                 FileInfo file = new FileInfo(path);
 
-                // The int cast wraps for files larger than int.MaxValue bytes (about 2 GiB),
-                // giving a wrong or negative Length.
                 SchemeFileInfo schemeFileInfo = new SchemeFileInfo
                 {
                     Name = file.Name.ToString(),
@@ -204,7 +201,7 @@ namespace TorviMex.sb.FileSystem
                     LastWriteTimeUtc = file.LastWriteTimeUtc.ToString(),
 
 
-                    Length = (int)file.Length
+                    Length = file.Length
                 };
                 return schemeFileInfo;
             }

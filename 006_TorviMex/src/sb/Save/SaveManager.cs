@@ -31,7 +31,8 @@ namespace TorviMex.sb.Save
             }
             catch (Exception ex)
             {
-                Error.Append($"Error: {ex}");
+                Error = Error.Append($"Error: {ex}").ToArray();
+                throw;
             }
         }
 
@@ -67,7 +68,7 @@ namespace TorviMex.sb.Save
             }
             catch (Exception ex)
             {
-                Error.Append($"Error: {ex}");
+                Error = Error.Append($"Error: {ex}").ToArray();
                 return false;
             }
         }
@@ -107,7 +108,7 @@ namespace TorviMex.sb.Save
             }
             catch (Exception ex)
             {
-                Error.Append($"Error: {ex}");
+                Error = Error.Append($"Error: {ex}").ToArray();
                 return "false";
             }
         }
@@ -124,7 +125,7 @@ namespace TorviMex.sb.Save
             }
             catch (Exception ex)
             {
-                Error.Append($"Error: {ex}");
+                Error = Error.Append($"Error: {ex}").ToArray();
                 return "false";
             }
         }

@@ -31,7 +31,7 @@ namespace TorviMex.sb.ATPI.ScreenCapture
                 // The window title and output path are escaped so embedded quotes or trailing
                 // backslashes cannot split the quoted argument. With no codec option, ffmpeg picks
                 // its own default encoder.
-                string arguments = $"-f gdigrab -i title=\"{EscapeQuotedArgument(applicationName)}\" -framerate {fps} {audioOption} -s {width}x{height} {codecOption} -crf {quality} -pix_fmt yuv420p \"{EscapeQuotedArgument(outputPath)}\"";
+                string arguments = $"-f gdigrab -framerate {fps} -i title=\"{EscapeQuotedArgument(applicationName)}\" {audioOption} -s {width}x{height} {codecOption} -crf {quality} -pix_fmt yuv420p \"{EscapeQuotedArgument(outputPath)}\"";
 
                 Process ffmpegProcess = new Process
                 {
@@ -308,7 +308,7 @@ namespace TorviMex.sb.ATPI.ScreenCapture
                 int width = rect.Right - rect.Left;
                 int height = rect.Bottom - rect.Top;
 
-                Bitmap bitmap = new Bitmap(width, height);
+                using Bitmap bitmap = new Bitmap(width, height);
 
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
@@ -375,7 +375,7 @@ namespace TorviMex.sb.ATPI.ScreenCapture
                 int width = rect.Right - rect.Left;
                 int height = rect.Bottom - rect.Top;
 
-                Bitmap bitmap = new Bitmap(width, height);
+                using Bitmap bitmap = new Bitmap(width, height);
 
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {

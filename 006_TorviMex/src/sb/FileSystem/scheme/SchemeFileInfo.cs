@@ -3,8 +3,7 @@ using System.IO;
 namespace TorviMex.sb.FileSystem.scheme
 {
     /// <summary>
-    /// File snapshot for JSON. Length is an int, so a byte count above int.MaxValue will not fit
-    /// without conversion.
+    /// File snapshot for JSON.
     /// </summary>
     class SchemeFileInfo
     {
@@ -14,7 +13,7 @@ namespace TorviMex.sb.FileSystem.scheme
 
         public string? LinkTarget;
 
-        public int Length;
+        public long Length;
 
         public string? LastWriteTimeUtc;
 

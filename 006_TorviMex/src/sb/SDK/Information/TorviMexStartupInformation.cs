@@ -34,8 +34,9 @@ namespace TorviMex.sb.SDK.Information
             // Only the second argument is checked. It counts as a content file when it exists and
             // ends in ".sbe", ignoring case and surrounding spaces.
             bool IsSbe = args.Length > 1 && File.Exists(args[1]) && args[1].ToLower().Trim().EndsWith(".sbe");
-            // If the file has no directory part, the default content folder is used instead.
-            _configPath = IsSbe ? Path.GetDirectoryName(args[1]) ?? _mainPath : _mainPath;
+            // A bare file name is taken from the working folder; the default content folder is the
+            // fallback when the file has no folder.
+            _configPath = IsSbe ? Path.GetDirectoryName(Path.GetFullPath(args[1])) ?? _mainPath : _mainPath;
             _configFileName = IsSbe ? Path.GetFileName(args[1]) : _mainFileName;
 
             // The debug folder replaces the default folder only when no .sbe file was given.
@@ -179,7 +180,7 @@ namespace TorviMex.sb.SDK.Information
         /// <summary>
         /// Environment.TickCount counts milliseconds since the system started.
         /// </summary>
-        public TimeSpan GetSystemUptime() => TimeSpan.FromMilliseconds(Environment.TickCount);
+        public TimeSpan GetSystemUptime() => TimeSpan.FromMilliseconds(Environment.TickCount64);
 
         public TimeSpan GetAppUptime() => DateTime.Now - Process.GetCurrentProcess().StartTime;
 

@@ -65,10 +65,8 @@ namespace TorviMex.sb.SDK.Profile
 
         public string GetProfileFolder()
         {
-            // GetDirectoryName drops the last path segment unless the path ends with a separator,
-            // so the fallback path ending in "profile\" yields the profile folder itself, while a
-            // path without a trailing separator yields its parent.
-            return Path.GetDirectoryName(_ProfilePath);
+            // The profile folder itself, with or without a trailing separator in the path.
+            return Path.TrimEndingDirectorySeparator(_ProfilePath);
         }
 
         public string GetMainProfilePath()
@@ -134,6 +132,7 @@ namespace TorviMex.sb.SDK.Profile
             {
                 _profiles.Remove(path);
                 _recentProfiles.Remove(path);
+                base.SetProfileUnused(path);
                 if (Directory.Exists(path))
                 {
                     Directory.Delete(path, true);
@@ -168,11 +167,12 @@ namespace TorviMex.sb.SDK.Profile
         }
 
         /// <summary>
-        /// This hides ProfileStorage.AddProfile, so calls through ProfileManager fill only
-        /// _profiles and leave the base list, ProfileCount and ProfileExists unchanged.
+        /// This hides ProfileStorage.AddProfile and fills both _profiles and the base list, which
+        /// ProfileCount and ProfileExists read.
         /// </summary>
         public void AddProfile(string profilePath)
         {
+            base.AddProfile(profilePath);
             if (!_profiles.Contains(profilePath))
             {
                 _profiles.Add(profilePath);
@@ -236,6 +236,7 @@ namespace TorviMex.sb.SDK.Profile
                 if (data != null)
                 {
                     _profiles.UnionWith(data.Profiles);
+                    data.Profiles.ForEach(base.AddProfile);
                     _recentProfiles.AddRange(data.RecentProfiles);
                 }
             }

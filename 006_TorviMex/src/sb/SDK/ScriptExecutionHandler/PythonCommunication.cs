@@ -7,9 +7,8 @@ using System.IO;
 namespace TorviMex.sb.SDK.ScriptExecutionHandler
 {
     /// <summary>
-    /// One engine and one scope live for the whole instance, so variables persist between calls. A
-    /// result left by an earlier script is still there for a later script that does not set its
-    /// own.
+    /// One engine and one scope live for the whole instance, so variables persist between calls,
+    /// except result, which is cleared before each script runs.
     /// </summary>
     class PythonCommunication
     {
@@ -46,6 +45,7 @@ namespace TorviMex.sb.SDK.ScriptExecutionHandler
                 
                 _scope.SetVariable("params", parameters);
 
+                _scope.RemoveVariable("result");
                 _engine.ExecuteFile(filePath, _scope);
 
                 // The script must assign result, otherwise GetVariable throws and the error path
@@ -84,6 +84,7 @@ namespace TorviMex.sb.SDK.ScriptExecutionHandler
 
 
                 _scope.SetVariable("params", parameters);
+                _scope.RemoveVariable("result");
                 _engine.Execute(scriptCode, _scope);
 
                 object result = _scope.GetVariable("result");

@@ -40,8 +40,9 @@ namespace TorviMex.sb.SDK.Systems
         }
         public double GetCPUTemperature()
         {
+            Computer computer = null;
             try{
-                Computer computer = new Computer
+                computer = new Computer
                 {
                     IsCpuEnabled = true,
                     IsGpuEnabled = true,
@@ -70,8 +71,8 @@ namespace TorviMex.sb.SDK.Systems
                             {
                                 // Each temperature sensor overwrites the previous one, so the last
                                 // one listed wins. The cast truncates, so 47.8 becomes 47. A
-                                // sensor with no reading throws here, and the method then returns
-                                // -1.
+                                // sensor with no reading throws here, and the method then closes
+                                // the computer and returns -1.
                                 temp = (int)sensor.Value.Value;
                             }
 
@@ -94,6 +95,7 @@ namespace TorviMex.sb.SDK.Systems
             }
             catch (Exception ex)
             {
+                computer?.Close();
                 return -1;
             }
             
@@ -104,9 +106,10 @@ namespace TorviMex.sb.SDK.Systems
         /// </summary>
         public Int32 GetCPUTemp()
         {
+            Computer computer = null;
             try
             {
-                Computer computer = new Computer
+                computer = new Computer
                 {
                     IsCpuEnabled = true,
                     IsGpuEnabled = true,
@@ -142,6 +145,7 @@ namespace TorviMex.sb.SDK.Systems
             }
             catch (Exception ex)
             {
+                computer?.Close();
                 return -1;
             }
 
@@ -210,6 +214,7 @@ namespace TorviMex.sb.SDK.Systems
                 // ValuesTimeWindow stays null.
                 foreach (IHardware subHardware in item.SubHardware)
                 {
+                    subHardware.Update();
                     foreach (ISensor subSensor in subHardware.Sensors)
                     {
                         SensorData data2 = new SensorData
