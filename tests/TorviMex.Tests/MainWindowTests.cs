@@ -99,4 +99,17 @@ public class MainWindowTests : IDisposable
         Assert.Equal(file, received);
         Assert.Equal(file, server.PilePathTextBox);
     }
+
+    [Fact]
+    public async Task PipeClientGreetingReachesTheInboundServer()
+    {
+        string received = null;
+        var server = new PipeServer { PathReceived = line => { received = line; throw new OperationCanceledException(); } };
+        Task running = Task.Run(server.RunPipeServer);
+
+        await Task.Run(new PipeClient().StartPipeClient).WaitAsync(TimeSpan.FromSeconds(10));
+
+        await Assert.ThrowsAsync<OperationCanceledException>(() => running.WaitAsync(TimeSpan.FromSeconds(10)));
+        Assert.Equal("Hello from client", received);
+    }
 }

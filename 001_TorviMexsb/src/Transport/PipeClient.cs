@@ -17,26 +17,20 @@ class PipeClient
     public void StartPipeClient()
     {
         // "." selects the local machine, so only processes on the same computer can be reached.
-        using (var client = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut))
+        // Out only: PipeServer's pipe is inbound (no client may read) and sends no reply.
+        using (var client = new NamedPipeClientStream(".", PipeName, PipeDirection.Out))
         {
             // Connect has no timeout and blocks until a server instance is listening.
             client.Connect();
             Console.WriteLine("Connected to server...");
 
-            // Send and receive data to/from server
+            // Send data to server
             using (StreamWriter writer = new StreamWriter(client))
             {
                 // The peer reads line by line, so the message must end in a newline, which
                 // WriteLine adds.
                 writer.WriteLine("Hello from client");
                 writer.Flush();
-
-                using (StreamReader reader = new StreamReader(client))
-                {
-                    // ReadLine returns null if the server closes the pipe without replying.
-                    string serverResponse = reader.ReadLine();
-                    Console.WriteLine("Received from server: " + serverResponse);
-                }
             }
         }
     }

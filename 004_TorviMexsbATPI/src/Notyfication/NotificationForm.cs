@@ -14,6 +14,7 @@ namespace TorviMex.sb.ATPI.Notyfication
         /// <param name="e">Event arguments.</param>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
         }
     }
 }

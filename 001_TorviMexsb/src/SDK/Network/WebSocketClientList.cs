@@ -90,10 +90,11 @@ public class WebSocketClientListAbstract
     public string IP { get; set; }
     public string PORT { get; set; }
     public string IPPORT { get; set; }
+    [JsonIgnore]
     public WebSocketServers WS { get; set; }
 
     /// <summary>
-    /// Returns a JSON string typed as object; null input serializes to "null".
+    /// Returns a JSON string typed as object, without WS; null input serializes to "null".
     /// </summary>
     public static object ConvertToJson(WebSocketClientListAbstract data)
     {

@@ -15,8 +15,9 @@ namespace TorviMex.sb.SDK.Systems
 
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
-                foreach (ManagementObject obj in searcher.Get())
+                using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
+                using ManagementObjectCollection boards = searcher.Get();
+                foreach (ManagementObject obj in boards)
                 {
                     // "as string" gives null when the property is null, so callers can get null
                     // instead of "".
@@ -39,8 +40,9 @@ namespace TorviMex.sb.SDK.Systems
 
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystemProduct");
-                foreach (ManagementObject obj in searcher.Get())
+                using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystemProduct");
+                using ManagementObjectCollection products = searcher.Get();
+                foreach (ManagementObject obj in products)
                 {
                     uuid = obj["UUID"] as string;
                     break;

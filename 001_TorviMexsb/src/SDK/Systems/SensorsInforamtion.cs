@@ -39,6 +39,7 @@ class SensorsInforamtion
                 {
                     if (sensor.SensorType == SensorType.Temperature && sensor.Name.Contains("CPU"))
                     {
+                        computer.Close();
                         return Convert.ToDouble(sensor.Value);
                     }
                 }
@@ -73,6 +74,7 @@ class SensorsInforamtion
                 {
                     if (sensor.SensorType == SensorType.Temperature && sensor.Name.Contains("CPU"))
                     {
+                        computer.Close();
                         return Convert.ToInt32(sensor.Value);
                     }
                 }
