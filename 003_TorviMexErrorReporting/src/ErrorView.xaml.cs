@@ -37,8 +37,8 @@ namespace TorviMexErrorReporting
 
         /// <summary>
         /// Builds the report from whichever parts are non-null, in a fixed order, then treats the
-        /// text after the last "::" as the Base64 payload. Example: "CUSTOM::eyJ..." yields payload
-        /// "eyJ..." and prefix "CUSTOM".
+        /// text after the last "::" of data as the Base64 payload. Example: data "CUSTOM::eyJ..."
+        /// yields payload "eyJ..." and prefix "CUSTOM".
         /// </summary>
         public void SetErrorData(string data, string StackTrace, System.Exception InnerException, IDictionary Data, string HelpLinkInnerException, MethodBase TargetSite)
         {
@@ -93,16 +93,18 @@ namespace TorviMexErrorReporting
 
             // format them
             var errorData = string.Join("\r\n", errors).Trim();
+            // the summary and the payload are in the data alone (else the joined text), whatever sections follow it
+            var report = string.IsNullOrEmpty(data) ? errorData : data;
 
             // get the code
-            var base64EncodedString = errorData.Split("::")[errorData.Split("::").Length - 1];
+            var base64EncodedString = report.Split("::")[report.Split("::").Length - 1];
 
             // Debug
             Debug.WriteLine("SHUT YOUR FUCKING MOUTH!!!!!!!!!!!!!!!!" + errorData.Split("::")[0]);
             // Reports starting with "CUSTOM" leave PrintErrorSimple unchanged; every other report
             // shows everything before the first "::".
-            if(!errorData.StartsWith("CUSTOM"))
-                PrintErrorSimple.Text = errorData.Split("::")[0];
+            if(!report.StartsWith("CUSTOM"))
+                PrintErrorSimple.Text = report.Split("::")[0];
 
             // get the Base64 data
             var jsonData = FromBase64JsonString(base64EncodedString);

@@ -38,7 +38,7 @@ namespace TorviMexErrorReporting
 
         /// <summary>
         /// Uses the same steps as ErrorView: sections are added in a fixed order, the payload is
-        /// whatever follows the last "::", and the text before the first "::" is the summary.
+        /// whatever follows the last "::" of data, and the text before its first "::" is the summary.
         /// </summary>
         public void SetErrorData(string data, string StackTrace, System.Exception InnerException, IDictionary Data, string HelpLinkInnerException, MethodBase TargetSite)
         {
@@ -93,16 +93,18 @@ namespace TorviMexErrorReporting
 
             // format them
             var errorData = string.Join("\r\n", errors).Trim();
+            // the summary and the payload are in the data alone (else the joined text), whatever sections follow it
+            var report = string.IsNullOrEmpty(data) ? errorData : data;
 
             // get the code
-            var base64EncodedString = errorData.Split("::")[errorData.Split("::").Length-1];
+            var base64EncodedString = report.Split("::")[report.Split("::").Length-1];
 
             // Debug
             Debug.WriteLine("SHUT YOUR FUCKING MOUTH!!!!!!!!!!!!!!!!" + errorData.Split("::")[0]);
             // "CUSTOM" reports keep the current PrintErrorSimple text. Example: "E1::abc" shows
             // "E1", while "CUSTOM::abc" shows nothing new.
-            if(!errorData.StartsWith("CUSTOM"))
-                PrintErrorSimple.Text = errorData.Split("::")[0];
+            if(!report.StartsWith("CUSTOM"))
+                PrintErrorSimple.Text = report.Split("::")[0];
 
             // get the Base64 data
             var jsonData = FromBase64JsonString(base64EncodedString);

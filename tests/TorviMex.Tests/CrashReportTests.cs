@@ -7,7 +7,7 @@ namespace TorviMex.Tests;
 
 /// <summary>
 /// The report CrashReport hands to TorviMexErrorReporting, read back the way its SetErrorData
-/// reads it: text before the first "::" is the summary, Base64 JSON after the last "::".
+/// reads its data: text before the first "::" is the summary, Base64 JSON after the last "::".
 /// </summary>
 public class CrashReportTests
 {
@@ -21,11 +21,10 @@ public class CrashReportTests
         // as RunCrashEroorReporting fills the report, with the Crash window's null user agent
         string argument = new CrashReport { Data = error.Message, StackTrace = error.StackTrace, HelpLink = error.HelpLink }.ToBase64JsonString(null);
 
-        string errorData = ("*** Data: \n" + argument).Trim();
-        string[] parts = errorData.Split("::");
+        string[] parts = argument.Split("::");
         var json = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(parts[parts.Length - 1])));
 
-        Assert.Equal("*** Data: \nCrash test: A", parts[0]);
+        Assert.Equal("Crash test: A", parts[0]);
         Assert.Equal("TorviMex", (string)json["errorCode"]);
         Assert.NotNull(json["section1"]);
         Assert.Equal("app", (string)json["section2"]);

@@ -166,6 +166,18 @@ public class StartupDataTests : IDisposable
     }
 
     [Fact]
+    public void Log_information_keeps_one_log_file_open()
+    {
+        for (int i = 0; i < 3; i++)
+            Log.SInformation("startup " + i);
+
+        // the open files of this process (Linux)
+        int open = Directory.GetFiles("/proc/self/fd").Select(fd => { try { return new FileInfo(fd).LinkTarget; } catch (IOException) { return null; } })
+            .Count(target => target != null && Path.GetFileName(target).StartsWith("TorviMex") && target.EndsWith(".log"));
+        Assert.Equal(1, open);
+    }
+
+    [Fact]
     public void LogCef_numbers_its_files_in_numeric_order()
     {
         Directory.SetCurrentDirectory(_root);

@@ -107,6 +107,26 @@ namespace TorviMex.Tests
         }
 
         [Fact]
+        public void ApplicationInformation_FindsTorviMexByItsOwnProcessName()
+        {
+            // this test runs under dotnet, which is not TorviMex
+            Assert.False(ApplicationInformation.IsTorviMexRunning());
+
+            string program = Path.Combine(dir, "TorviMex");
+            File.Copy("/bin/sleep", program);
+            using var running = Process.Start(program, "30");
+            try
+            {
+                Assert.True(ApplicationInformation.IsTorviMexRunning());
+            }
+            finally
+            {
+                running.Kill();
+                running.WaitForExit();
+            }
+        }
+
+        [Fact]
         public void ImageProcessor_ReadsAnImageAsBase64AndRefusesOtherFiles()
         {
             byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");

@@ -17,7 +17,7 @@ namespace TorviMex.sb.SDK
     public class Log
     {
         /// <summary>
-        /// One logger for the warning, error, fatal and verbose messages, on the same shared daily file.
+        /// One logger for all the messages, on the same shared daily file.
         /// </summary>
         static readonly Serilog.ILogger Logger = new Serilog.LoggerConfiguration()
             .MinimumLevel.Verbose()
@@ -51,59 +51,37 @@ namespace TorviMex.sb.SDK
 
 
         /// <summary>
-        /// No MinimumLevel is set, so Serilog's Information default applies. Daily rolling names
-        /// the file TorviMex plus a yyyyMMdd stamp before .log, which is not the TorviMex.log
-        /// that GetLogger writes.
+        /// Writes at Information level to the shared logger. Daily rolling names the file TorviMex
+        /// plus a yyyyMMdd stamp before .log, which is not the TorviMex.log that GetLogger writes.
         /// </summary>
         public static void SInformation(string message)
         {
-            new Serilog.LoggerConfiguration()
-                .WriteTo.File("TorviMex.log",rollingInterval: Serilog.RollingInterval.Day, shared: true)
-                .WriteTo.Console()
-                .CreateLogger()
-                .Information(message);
+            Logger.Information(message);
         }
         public static void SInfo(string message)
         {
-            new Serilog.LoggerConfiguration()
-              .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
-              .WriteTo.Console()
-              .CreateLogger()
-              .Information(message);
+            Logger.Information(message);
         }
 
         /// <summary>
-        /// Same configuration as SInformation, but needs an instance of Log.
+        /// Same logger as SInformation, but needs an instance of Log.
         /// </summary>
         public void Information(string message)
         {
-              new Serilog.LoggerConfiguration()
-             .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
-             .WriteTo.Console()
-             .CreateLogger()
-             .Information(message);
+            Logger.Information(message);
         }
         public void Info(string message)
         {
-            new Serilog.LoggerConfiguration()
-          .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
-          .WriteTo.Console()
-          .CreateLogger()
-          .Information(message);
+            Logger.Information(message);
         }
 
 
         /// <summary>
-        /// Builds and uses a new logger for this one message, with the same daily-rolling file as
-        /// SInformation.
+        /// Writes at Information level to the same daily-rolling file as SInformation.
         /// </summary>
         public static void Debug(string message)
         {
-           new Serilog.LoggerConfiguration()
-         .WriteTo.File("TorviMex.log", rollingInterval: Serilog.RollingInterval.Day, shared: true)
-         .WriteTo.Console()
-         .CreateLogger()
-         .Information(message);
+            Logger.Information(message);
         }
 
         public static void SWarning(string message)

@@ -325,10 +325,8 @@ namespace TorviMex.sb.SDK.Information
         public List<string> GetCurrentThreadsInfo()
         {
             var threads = new List<string>();
-            // Each item is typed as object and ProcessThread does not override ToString, so every
-            // entry is the type name. Only the list length carries information.
-            foreach (var thread in Process.GetCurrentProcess().Threads)
-                threads.Add(thread.ToString());
+            foreach (ProcessThread thread in Process.GetCurrentProcess().Threads)
+                threads.Add($"Thread ID: {thread.Id}, State: {thread.ThreadState}");
             return threads;
         }
 

@@ -14,10 +14,8 @@ namespace TorviMex.sb.SDK.Systems
         public static bool IsTorviMexRunning()
         {
             bool isRunning = false;
-            // Any process named dotnet matches, so another .NET app hosted by dotnet also gives
-            // true. A process started from its own executable carries that file's name and is not
-            // found here.
-            string processName =  "dotnet";
+            // TorviMex runs from its own executable, so its process carries that file's name.
+            string processName =  "TorviMex";
             Process[] processes = Process.GetProcessesByName(processName);
             if (processes.Length > 0)
             {

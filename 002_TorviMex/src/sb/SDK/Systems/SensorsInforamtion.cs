@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LibreHardwareMonitor.Hardware;
+using Newtonsoft.Json;
 using System.Windows;
 
 using System.Runtime.CompilerServices;
@@ -56,7 +57,8 @@ namespace TorviMex.sb.SDK.Systems
 
             // Odświeżenie danych sensorów
             computer.Accept(new UpdateVisitor());
-            return null;
+            computer.Close();
+            return JsonConvert.SerializeObject(GetObject(), Formatting.Indented);
         }
 
         /// <summary>
@@ -133,6 +135,7 @@ namespace TorviMex.sb.SDK.Systems
                 }
             }
 
+            computer.Close();
             return sensorDataList;
         }
 
