@@ -1,10 +1,12 @@
 // Stand-in for the CefSharp library (the embedded Chromium browser, a renderer that is not rebuilt
 // here), for building and running the project's logic. Only what the project's code calls is here.
 // This file: namespace CefSharp — start-up (Cef, settings, schemes), the browser and its frames,
-// script calls and the JavaScript object repository.
+// script calls and the JavaScript object repository; namespace CefSharp.JavascriptBinding — its
+// settings.
 
 using System.Collections.ObjectModel;
 using CefSharp.Enums;
+using CefSharp.JavascriptBinding;
 
 namespace CefSharp
 {
@@ -242,6 +244,7 @@ namespace CefSharp
     /// <summary>The objects a browser exposes to its pages, by name.</summary>
     public interface IJavascriptObjectRepository
     {
+        JavascriptBindingSettings Settings { get; }
         void Register(string name, object objectToBind, BindingOptions options = null);
         bool IsBound(string name);
         bool UnRegister(string name);
@@ -252,6 +255,9 @@ namespace CefSharp
     public class JavascriptObjectRepository : IJavascriptObjectRepository
     {
         private readonly Dictionary<string, object> objects = new Dictionary<string, object>(StringComparer.Ordinal);
+
+        /// <summary>The binding settings (they keep the values set on them).</summary>
+        public JavascriptBindingSettings Settings { get; } = new JavascriptBindingSettings();
 
         /// <summary>Registers the object under the name; a name already bound is an error.</summary>
         public void Register(string name, object objectToBind, BindingOptions options = null)
@@ -328,5 +334,18 @@ namespace CefSharp
             Address = url;
             Browser.Load(url);
         }
+    }
+}
+
+namespace CefSharp.JavascriptBinding
+{
+    /// <summary>Settings of the JavaScript binding; they keep the values set on them.</summary>
+    public class JavascriptBindingSettings
+    {
+        /// <summary>
+        /// The origins (e.g. "https://example.com/") whose frames get the binding API; null gives
+        /// it to every origin.
+        /// </summary>
+        public string[] JavascriptBindingApiAllowOrigins { get; set; }
     }
 }

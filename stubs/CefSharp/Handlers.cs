@@ -81,6 +81,8 @@ namespace CefSharp
 
     public interface IPermissionPromptCallback
     {
+        /// <summary>Answers the permission prompt with this result.</summary>
+        void Continue(PermissionRequestResult result);
     }
 
     [Flags]
@@ -90,9 +92,10 @@ namespace CefSharp
         DeviceVideoCapture = 1,
     }
 
-    /// <summary>How a permission prompt ended (no values are named by the project).</summary>
+    /// <summary>How a permission prompt ended.</summary>
     public enum PermissionRequestResult
     {
+        Deny = 1,
     }
 
     [Flags]

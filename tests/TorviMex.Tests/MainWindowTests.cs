@@ -2,13 +2,15 @@ using System.Collections.Specialized;
 using CefSharp;
 using TorviMex.sb.Transport;
 using TorviMex.SBWindow;
+using TorviMex.SBWindow.Browser;
 using Xunit;
 
 namespace TorviMex.Tests;
 
 /// <summary>
 /// The main window's parts that need no WPF type: the sb://torvimex/ scheme (as CEF asks the
-/// registered CustomSchemeHandlerFactory) and the file path a second start hands over the pipe.
+/// registered CustomSchemeHandlerFactory), the CEF switches and handlers, and the file path a
+/// second start hands over the pipe.
 /// </summary>
 public class MainWindowTests : IDisposable
 {
@@ -39,6 +41,12 @@ public class MainWindowTests : IDisposable
     {
         public string Url { get; set; }
         public NameValueCollection Headers { get; set; } = new NameValueCollection();
+    }
+
+    private class PromptCallback : IPermissionPromptCallback
+    {
+        public PermissionRequestResult? Result;
+        public void Continue(PermissionRequestResult result) => Result = result;
     }
 
     private IResourceHandler Get(string url, string rootFolder = null)
@@ -82,6 +90,32 @@ public class MainWindowTests : IDisposable
     public void SchemeRefusesPathsOutsideRootPrivateAndMissingFiles(string url)
     {
         Assert.Null(Get(url));
+    }
+
+    [Fact]
+    public void CefSettingsKeepTheSameOriginPolicy()
+    {
+        var settings = new CefSharp.Wpf.CefSettings();
+        new TorviMex.SBWindow.Browser.Share.CefCommandLineArgs().Init(settings);
+
+        Assert.DoesNotContain("disable-web-security", settings.CefCommandLineArgs.Keys);
+        Assert.DoesNotContain("allow-universal-access-from-files", settings.CefCommandLineArgs.Keys);
+    }
+
+    [Fact]
+    public void PermissionResponseAndProtocolRequestsGetAnAnswer()
+    {
+        // A request the handler takes (true) must be answered through its callback
+        var permissions = new CustomPermissionHandler();
+        var prompt = new PromptCallback();
+        bool taken = permissions.OnShowPermissionPrompt(null, null, 1, "https://example.com/", PermissionRequestType.None, prompt);
+        Assert.True(!taken || prompt.Result != null);
+        Assert.False(permissions.OnRequestMediaAccessPermission(null, null, null, "sb://torvimex/TorviMex.html", MediaAccessPermissionType.DeviceVideoCapture, null));
+
+        IResourceRequestHandler resources = new CustomResourceRequestHandler(null);
+        // true would start the OS handler of the scheme, or load the resource again
+        Assert.False(resources.OnProtocolExecution(null, null, null, new Request { Url = "tel:123456789" }));
+        Assert.False(resources.OnResourceResponse(null, null, null, new Request { Url = "sb://torvimex/TorviMex.html" }, null));
     }
 
     [Fact]

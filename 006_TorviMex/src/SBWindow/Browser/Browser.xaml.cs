@@ -62,7 +62,8 @@ namespace TorviMex.SBWindow.Browser
     {
         public bool OnRequestMediaAccessPermission(IWebBrowser browserControl, IBrowser browser, IFrame frame, string requestingUrl, MediaAccessPermissionType requestedPermissions, IMediaAccessCallback callback)
         {
-            return true;
+            // false: the browser's own handling asks through OnShowPermissionPrompt
+            return false;
         }
         public void OnPermissionRequest(IWebBrowser browserControl, IBrowser browser, IFrame frame)
         {
@@ -84,6 +85,7 @@ namespace TorviMex.SBWindow.Browser
             {
                 return false;
             }
+            callback.Continue(PermissionRequestResult.Deny);
             return true;
         }
     }
@@ -310,8 +312,8 @@ namespace TorviMex.SBWindow.Browser
 
         bool IResourceRequestHandler.OnProtocolExecution(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request)
         {
-
-            return true;
+            // true would start the OS handler of any scheme a page names (mailto: is opened in OnBeforeBrowse)
+            return false;
         }
 
         void IResourceRequestHandler.OnResourceLoadComplete(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, IResponse response, UrlRequestStatus status, long receivedContentLength)

@@ -70,7 +70,7 @@ namespace TorviMex.SBWindow.Crash
             this.StackTrace = StackTrace;
             this.HelpLink = HelpLinkInnerException;
             string appName = CrashReport.GetCrashRepoertPathOrDefault();
-            string arguments = new CrashReport { Data = data, StackTrace = StackTrace, HelpLink = HelpLinkInnerException }.ToBase64JsonString(null);
+            string arguments = new CrashReport { Data = data, StackTrace = StackTrace, InnerException = InnerException, DataDictionary = Data, HelpLink = HelpLinkInnerException, TargetSite = TargetSite?.ToString() }.ToBase64JsonString(null);
 
             Thread thread = new Thread(() =>
             {
@@ -114,13 +114,17 @@ namespace TorviMex.SBWindow.Crash
         public Exception? InnerException { get; set; }
         public IDictionary? DataDictionary { get; set; }
         public string HelpLink { get; set; }
-        public MethodBase? TargetSite { get; set; }
+        // the method's text: a MethodBase does not serialize (its Module refers back to itself)
+        public string TargetSite { get; set; }
 
         public void RunCrashEroorReporting(string data, string StackTrace, Exception? InnerException, IDictionary? Data, string HelpLinkInnerException, MethodBase? TargetSite,string UserAgent)
         {
             this.Data = data;
             this.StackTrace = StackTrace;
+            this.InnerException = InnerException;
+            this.DataDictionary = Data;
             this.HelpLink = HelpLinkInnerException;
+            this.TargetSite = TargetSite?.ToString();
             string appName = GetCrashRepoertPathOrDefault();
             string arguments = this.ToBase64JsonString(UserAgent);
 
@@ -195,7 +199,8 @@ namespace TorviMex.SBWindow.Crash
             {
 
                 new CrashReport().RunCrashEroorReporting(exception.Message, exception.StackTrace, exception.InnerException, exception.Data, exception.HelpLink, exception.TargetSite, browserUserAgent);
-                System.Windows.Application.Current.Shutdown();
+                if (stopTorviMexApplication == true)
+                    System.Windows.Application.Current.Shutdown();
                 return true;
             }
             catch (Exception ex)

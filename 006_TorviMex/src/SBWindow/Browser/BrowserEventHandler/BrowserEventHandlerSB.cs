@@ -147,9 +147,9 @@ namespace TorviMex.SBWindow.Browser.BrowserEventHandler
             // Wykonujemy skrypt, aby uzyskać User-Agent
             browser.browser.EvaluateScriptAsync(script).ContinueWith(x =>
             {
-                // A cancelled task counts as completed but has no usable Result, so it falls to
-                // the else branch.
-                if (x.IsCompleted && !x.IsFaulted)
+                // Only a task that ran to completion has a Result; a faulted or cancelled one
+                // falls to the else branch.
+                if (x.IsCompletedSuccessfully)
                 {
                     var javaScriptResponse = x.Result;
                     if (javaScriptResponse.Success && javaScriptResponse.Result != null)

@@ -43,6 +43,11 @@ namespace TorviMex.SBWindow.Browser.HWND {
 
             // Initialize the browser window handle
             browser.BrowserHwnd = System.IntPtr.Zero;
+
+            // Only the sb://torvimex page (the TorviMex page or a .sbe content) and a local file opened by a
+            // second start get the binding API of the registered C# objects, no web page; read when the
+            // browser is made, so set before its window is built
+            browser.JavascriptObjectRepository.Settings.JavascriptBindingApiAllowOrigins = new[] { "sb://torvimex/", "file:///" };
         }
 
         /// <summary>
@@ -53,9 +58,6 @@ namespace TorviMex.SBWindow.Browser.HWND {
         protected override HandleRef BuildWindowCore(HandleRef hwndParent)
         {
             SetParent(browser.Handle, hwndParent.Handle);
-
-            var host = new System.Windows.Forms.Integration.WindowsFormsHost();
-            host.Child = browser;
 
             return new HandleRef(this, browser.Handle);
         }

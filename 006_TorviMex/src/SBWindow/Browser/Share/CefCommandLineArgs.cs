@@ -16,16 +16,14 @@ namespace TorviMex.SBWindow.Browser.Share {
         /// <param name="settings"></param>
         public void Init(CefSettings settings)
         {
-            // Disable Same origin security atribute
+            // The same-origin policy stays on; only a local file page (a file opened by a second start) reads local files
             settings.CefCommandLineArgs.Remove("X-Frame-Options");
             settings.CefCommandLineArgs.Add("X-Frame-Options=ALLOW");
             settings.CefCommandLineArgs["X-Frame-Options"] = "ALLOW";
             settings.CefCommandLineArgs.Add("RENTETRO=ALLOW");
-            settings.CefCommandLineArgs.Add("disable-web-security");
             settings.CefCommandLineArgs.Add("--enable-speech-input", "1");
             settings.CefCommandLineArgs.Add("--allow-file-access-from-files");
             settings.CefCommandLineArgs.Add("allow-file-access-from-files", "1");
-            settings.CefCommandLineArgs.Add("allow-universal-access-from-files");
             settings.CefCommandLineArgs.Add("remote-allow-origins", "*");
             settings.CefCommandLineArgs.Add("-off-screen-rendering-enabled");
             settings.CefCommandLineArgs.Add("off-screen-rendering-enabled");

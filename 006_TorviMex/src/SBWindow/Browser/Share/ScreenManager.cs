@@ -37,7 +37,7 @@ namespace TorviMex.SBWindow.Browser.Share {
         /// </summary>
         /// <param name="monitor">Indeks ekranu, na którym ma zostać wyświetlone okno</param>
         /// <param name="window">Okno które ma zostać pokazane na ekranie</param>
-        private async void ShowOnMonitor(int monitor, Window window) {
+        private void ShowOnMonitor(int monitor, Window window) {
             Application.Current.Dispatcher.Invoke(() => {
                 window.WindowState = WindowState.Normal;
                 Screen[] screen = System.Windows.Forms.Screen.AllScreens;
