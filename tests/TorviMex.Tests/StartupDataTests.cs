@@ -87,6 +87,23 @@ public class StartupDataTests : IDisposable
     }
 
     [Fact]
+    public async Task BackUp_waits_for_a_listed_file_that_the_browser_removes_and_writes_again()
+    {
+        string profile = Dir("Profile"), backUp = Dir("BackUp");
+        for (int i = 0; i < 100; i++) Write(profile + "f" + i, "old");
+        // The size check takes about 10 ms a file, so the last listed file is gone when it gets there.
+        string last = Directory.GetFiles(profile, "*.*", SearchOption.AllDirectories).Last();
+        var save = new BackUpManger(profile, backUp).SaveFileAsync(profile);
+        await Task.Delay(300);
+        File.Delete(last);
+        await Task.Delay(2500);
+        Write(last, "new");
+
+        Assert.True(await save);
+        Assert.Equal("new", File.ReadAllText(backUp + Path.GetFileName(last)));
+    }
+
+    [Fact]
     public void PackageManager_reads_a_good_a_damaged_and_a_missing_package()
     {
         var good = new PackageManager(Write(Dir("good") + "package.json", "{\"metadata\":{\"title\":\"Box\"}}"));

@@ -55,9 +55,8 @@ namespace TorviMex.sb.SDK.BackUp
 
             for (int i = 0; i < fileList.Count; ++i) {
                 string file = fileList[i].Replace("file://", "");
-                // Throws if a listed file has already disappeared, because GetAttributes runs
-                // before the wait.
-                if ((File.GetAttributes(file) & FileAttributes.Directory) == FileAttributes.Directory) continue;
+                // A listed file that has already disappeared goes on to the wait below.
+                if (Directory.Exists(file)) continue;
 
                 // The limit is 1,000,000,000 bytes. The first file over the limit is logged to
                 // Bakup.lock, and the whole backup is then refused.
@@ -68,7 +67,7 @@ namespace TorviMex.sb.SDK.BackUp
                     // oversized file is recorded.
                     File.WriteAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.TrimEndingDirectorySeparator(Profile)), "Bakup.lock"), "" +
                     "File:" + file + "\n" +
-                    "TimeOut:" + TimeSpan.Zero + "\n" +
+                    "TimeOut:" + timeout + "\n" +
                     "Date:" + DateTime.Now.ToString() + "\n" +
                     "Size:" + new FileInfo(file).Length + "\n"
                     );
@@ -93,17 +92,17 @@ namespace TorviMex.sb.SDK.BackUp
                 return false;
             };
 
-            //Clear old backUp
-            DirectoryInfo directoryInfo = new DirectoryInfo(BackUpPath);
+            //Clear what a failed earlier backUp left in the new backUp dir beside the old one ("...\\Temp\\" gives "...\\Temp.new\\")
+            DirectoryInfo directoryInfo = new DirectoryInfo(System.IO.Path.TrimEndingDirectorySeparator(BackUpPath) + ".new" + System.IO.Path.DirectorySeparatorChar);
             if (directoryInfo.Exists)
             {
-                // The old backup is deleted before copying starts. A failure partway through
-                // leaves only a partial backup.
+                // The old backup is kept until every file is copied into the new dir, so a
+                // failure partway through leaves the old backup whole.
                 directoryInfo.Delete(true);
             }
 
             //Create BackUp dir
-            var backUpFolder = Directory.CreateDirectory(BackUpPath);
+            var backUpFolder = Directory.CreateDirectory(directoryInfo.FullName);
 
             // The file list is fetched again, so it may differ from the list that was
             // size-checked.
@@ -125,12 +124,12 @@ namespace TorviMex.sb.SDK.BackUp
                         fileName.Content = file;
                     }
 
-                    // The bar is updated once per 100 files and then reset, so it shows 100 each
-                    // time.
+                    // The bar moves on by 100 once per 100 files, against its maximum of the file
+                    // count.
                     while (ProgressBarDifference >= 100)
                     {
                         if (progressBar != null) {
-                            progressBar.Value = ProgressBarDifference;
+                            progressBar.Value += ProgressBarDifference;
                         }
                         ProgressBarDifference = 0.0f;
                     }
@@ -138,6 +137,10 @@ namespace TorviMex.sb.SDK.BackUp
                     action?.Invoke();
                 });
             }
+
+            // Only now the old backUp gives way to the new one
+            if (Directory.Exists(BackUpPath)) Directory.Delete(BackUpPath, true);
+            backUpFolder.MoveTo(BackUpPath);
 
             // action runs again after the loop as a final notification.
             await Application.Current.Dispatcher.InvokeAsync(() => {action?.Invoke();});
@@ -194,8 +197,13 @@ namespace TorviMex.sb.SDK.BackUp
             return Task.Run(() =>
             {
                 if (!CheckFilesIsExistAndIsLarge()) return false;
+                // Copied into a new dir beside the old backup, which gives way only once every file is copied
+                string newBackUp = System.IO.Path.TrimEndingDirectorySeparator(BackUpPath) + ".new" + System.IO.Path.DirectorySeparatorChar;
+                if (Directory.Exists(newBackUp)) Directory.Delete(newBackUp, true);
+                Directory.CreateDirectory(newBackUp);
+                foreach (var file in new FileSystemSB().ScanSB(filePath)) copyFile(file, newBackUp + file.Replace(filePath, ""));
                 if (Directory.Exists(BackUpPath)) Directory.Delete(BackUpPath, true);
-                foreach (var file in new FileSystemSB().ScanSB(filePath)) copyFile(file, BackUpPath + file.Replace(filePath, ""));
+                Directory.Move(newBackUp, BackUpPath);
                 return true;
             });
         }
