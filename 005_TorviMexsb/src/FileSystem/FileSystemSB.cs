@@ -24,9 +24,8 @@ namespace TorviMex.sb.FileSystem
         {
             List<string> sb = new List<string>();
 
-            // Lists only the files two levels down, following the first subfolder each time.
-            // scheme and option are ignored, and it throws when a level has no subfolder.
-            foreach (string subdirectory in Directory.GetFiles(Directory.GetDirectories(Directory.GetDirectories(path)[0])[0]))
+            // Lists the files of path that match scheme, in its subfolders too when option says so.
+            foreach (string subdirectory in Directory.GetFiles(path, scheme, option))
             {
                 sb.Add(subdirectory);
             }
@@ -89,12 +88,12 @@ namespace TorviMex.sb.FileSystem
                     return File.ReadAllText(filePath);
                 }
 
-                // A missing file returns a JSON status string, while an exception returns plain
-                // text. Callers receive text either way.
+                // A missing file returns a JSON status string, while a read that fails (locked,
+                // access denied) returns null, so it is never taken for the file's text.
                 return @"{""status"":""While request api message access file not found""}";
             }
             catch(Exception e) {
-                return "While request api message access file not found";
+                return null;
             }
         }
 
@@ -108,10 +107,10 @@ namespace TorviMex.sb.FileSystem
         {
             try {
                 // Creates or truncates the file before writing, so a failed write leaves an empty
-                // file.
+                // file. The writer is closed on a failed write too.
                 File.Create(filePath).Dispose();
 
-                StreamWriter stream = new StreamWriter(filePath);
+                using StreamWriter stream = new StreamWriter(filePath);
                 stream.Write(data);
                 stream.Close();
 

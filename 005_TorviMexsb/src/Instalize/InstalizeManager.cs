@@ -180,9 +180,7 @@ namespace TorviMex.sb.Instalize
 
         public string GetCSharpATPIPath()
         {
-            // Joins with "_", not a separator, so the result is a sibling of the working directory
-            // named "<dir>_<dll>".
-            try { return $"{Directory.GetCurrentDirectory()}_{Page.dll_CSharp}"; }
+            try { return Path.Combine(Directory.GetCurrentDirectory(), Page.dll_CSharp); }
             catch (Exception e) { return new ExceptionSBManager(new ReportExceptionArgs() { exception = e }).JsonError; }
         }
 

@@ -9,11 +9,11 @@ namespace TorviMex.sb.Save
     internal class SaveManager
     {
         /// <summary>
-        /// Overwrites the file and appends a newline. Exceptions propagate, and the writer is not
-        /// closed if WriteLine throws.
+        /// Overwrites the file and appends a newline. Exceptions propagate; the writer is closed
+        /// even if WriteLine throws.
         /// </summary>
         public static void SaveData(string  path, string data) {
-            StreamWriter file = new StreamWriter(path);
+            using StreamWriter file = new StreamWriter(path);
             file.WriteLine(data);
             file.Close();
         }

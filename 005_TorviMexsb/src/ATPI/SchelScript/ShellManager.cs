@@ -14,13 +14,13 @@ using static TorviMex.sb.ATPI.ShellScript.ShellCallBackCaller;
 namespace TorviMex.sb.ATPI.SchelScript
 {
     /// <summary>
-    /// Runs page scripts in the hosted browser. Browser hides the base property, so it must be set
-    /// through this type.
+    /// Runs page scripts in the hosted browser. Browser hides the base property and passes through
+    /// to it, so the inherited ExecuteAsync uses the same browser.
     /// </summary>
     internal class ShellManager: ShellScript.ShellCallBackCaller
     {
         public new CefSharpHwndHost Browser {
-            get; set;
+            get => base.Browser; set => base.Browser = value;
         }
 
         //execute Script browser string

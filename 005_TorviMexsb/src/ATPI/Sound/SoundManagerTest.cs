@@ -32,13 +32,13 @@ namespace TorviMex.sb.ATPI.Sound
                 throw new ArgumentException("Volume must be between 0 and 100.");
             }
 
-            // Set the volume on the system
-            const int WM_APPCOMMAND = 0x319;
-            IntPtr HWND_BROADCAST = (IntPtr)0xffff;
-            // The 0–100 volume is doubled into lParam, giving 0–200.
-            IntPtr newVolume = (IntPtr)(volume * 2);
-            // The message is broadcast to every top-level window.
-            SendMessageW(HWND_BROADCAST, WM_APPCOMMAND, IntPtr.Zero, newVolume);
+            // Set the volume on the system: a WM_APPCOMMAND carries no level, so the default
+            // playback device (Core Audio) is set to volume / 100.
+            using (var enumerator = new NAudio.CoreAudioApi.MMDeviceEnumerator())
+            using (var device = enumerator.GetDefaultAudioEndpoint(NAudio.CoreAudioApi.DataFlow.Render, NAudio.CoreAudioApi.Role.Multimedia))
+            {
+                device.AudioEndpointVolume.MasterVolumeLevelScalar = volume / 100f;
+            }
         }
 
         public int GetApplicationVolume(string applicationName)

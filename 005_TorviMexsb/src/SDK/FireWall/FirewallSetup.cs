@@ -4,7 +4,7 @@ using System.Runtime.Versioning;
 namespace TorviMex.sb.SDK.FireWall
 {
     /// <summary>
-    /// Adds an inbound block rule and an outbound allow rule for dotnet.exe, by file name only.
+    /// Adds an inbound block rule and an outbound allow rule for the running program, by its full path.
     /// </summary>
     internal class FirewallSetup
     {
@@ -14,16 +14,16 @@ namespace TorviMex.sb.SDK.FireWall
             {
                 const string ruleNameInbound = "TorviMexRuleInbound";
                 const string ruleNameOutbound = "TorviMexRuleOutbound";
-                const string executablePath = "dotnet.exe";
+                // The firewall matches full paths only.
+                string executablePath = Environment.ProcessPath;
 
                 var firewallManager = new FirewallManager();
 
-                // The bool results are ignored, so the success messages print even when a rule was
-                // not added, and Setup still returns true.
-                firewallManager.AddInboundFirewallRule(executablePath, ruleNameInbound);
+                // A rule that was not added (e.g. without administrator rights) ends Setup with false.
+                if (!firewallManager.AddInboundFirewallRule(executablePath, ruleNameInbound)) return false;
                 Console.WriteLine("Firewall rule (Inbound) added successfully.");
 
-                firewallManager.AddOutboundFirewallRule(executablePath, ruleNameOutbound);
+                if (!firewallManager.AddOutboundFirewallRule(executablePath, ruleNameOutbound)) return false;
                 Console.WriteLine("Firewall rule (Outbound) added successfully.");
 
                 return true;

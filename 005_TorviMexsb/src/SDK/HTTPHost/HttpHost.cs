@@ -48,11 +48,12 @@ namespace TorviMex.sb.SDK.HTTPHost
                 StaticNodeJSService.SetEnvironmentVariable("key", Page.Hash);
                 if (await node.InvokeFromFileAsync<bool>(path, "api.js", (object[])new[] { homeFile, Page.Hash })) {
                     // Keeps the service only when api.js returns true; on false the newly created
-                    // service is dropped.
+                    // service is disposed, which ends its process.
                     NodeSBProcess = node;
                     return true;
                 }
 
+                node.Dispose();
                 return false;
             });
 
@@ -111,10 +112,10 @@ namespace TorviMex.sb.SDK.HTTPHost
         //check if port is avaliable
         public bool CheckPortIsAvaliable(int port)
         {
-            // Checks only active TCP connections, not listeners, so a bound but idle listening
-            // port still reports as available.
+            // Checks active TCP connections and listeners, so a bound but idle listening port is
+            // reported as taken.
             TcpConnectionInformation[] tcpConnections = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections();
-            bool listenerExists = tcpConnections.Any(item => item.LocalEndPoint.Port == port);
+            bool listenerExists = tcpConnections.Any(item => item.LocalEndPoint.Port == port) || IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(item => item.Port == port);
             if (listenerExists)
             {
                 return false;

@@ -68,9 +68,13 @@ namespace TorviMex.sb.SDK.Information
         public TimeSpan GetAppUptime() => DateTime.Now - Process.GetCurrentProcess().StartTime;
         /// <summary>
         /// Returns the process working set paired with system free memory. The first NextValue of a
-        /// new counter may return 0.
+        /// new counter may return 0. The counter is disposed after the read.
         /// </summary>
-        public (long totalMemory, long availableMemory) GetMemoryInfo() => (Environment.WorkingSet, (long)new PerformanceCounter("Memory", "Available Bytes").NextValue());
+        public (long totalMemory, long availableMemory) GetMemoryInfo()
+        {
+            using PerformanceCounter counter = new PerformanceCounter("Memory", "Available Bytes");
+            return (Environment.WorkingSet, (long)counter.NextValue());
+        }
 
         public List<string> GetCurrentThreadsInfo()
         {

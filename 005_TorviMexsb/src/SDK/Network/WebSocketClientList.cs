@@ -1,11 +1,14 @@
 using System.CodeDom;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Security.AccessControl;
 
 namespace TorviMex.sb.SDK.Network {
     /// <summary>
     /// Registry of connected WebSocket sessions keyed by session ID. The backing list is created
-    /// lazily on the first Add, so every reader treats a null list as empty.
+    /// lazily on the first Add, so every reader treats a null list as empty. Sessions run on their
+    /// own threads, so each method holds the lock of this instance, and a reader of WebSocketClients
+    /// takes it too.
     /// </summary>
     public class WebSocketClientList {
         public List<WebSocketClientListAbstract> WebSocketClients;
@@ -14,6 +17,7 @@ namespace TorviMex.sb.SDK.Network {
         /// Always appends and returns true. A repeated ID is not rejected, so two entries can share
         /// an ID, and Remove and get then act only on the first match.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Add(string ID,string CryptoKey,string IP,string PORT,string IPPORT,string Name,WebSocketServers WS) {
             if (this.WebSocketClients == null) {
                 this.WebSocketClients = new List<WebSocketClientListAbstract>();
@@ -33,6 +37,7 @@ namespace TorviMex.sb.SDK.Network {
             return true;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Remove(string ID) {
             if (this.WebSocketClients == null) {
                 return false;
@@ -52,6 +57,7 @@ namespace TorviMex.sb.SDK.Network {
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool Contains(string ID) {
             if (this.WebSocketClients == null) {
                 return false;
@@ -62,6 +68,7 @@ namespace TorviMex.sb.SDK.Network {
         /// <summary>
         /// Returns null both when nothing was ever added and when no entry has this ID.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public WebSocketClientListAbstract get(string ID) {
             if (this.WebSocketClients == null) {
                 return null;
@@ -70,6 +77,7 @@ namespace TorviMex.sb.SDK.Network {
             return value;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public int Count() {
             if (this.WebSocketClients == null) {
                 return 0;

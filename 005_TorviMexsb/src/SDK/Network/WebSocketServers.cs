@@ -49,6 +49,11 @@ namespace TorviMex.sb.SDK.Network
             // Send a message to all clients that a new client has connected
             this.Sessions.Broadcast($"A new client has connected: {this.ID} : {this.webSocketClientList.Count()}");
 
+            // Other sessions add and remove entries on their own threads, so the list is copied under
+            // its lock.
+            List<WebSocketClientListAbstract> clients;
+            lock (this.webSocketClientList) clients = this.webSocketClientList.WebSocketClients?.ToList();
+
             // Message for the new client. ListConnections is null when the list was never created,
             // and it includes this client's own entry.
             string jsonData = new WebSocketWebConcoleConstructor().ToJson("Connect", this.ID,Global.Version, new {
@@ -65,7 +70,7 @@ namespace TorviMex.sb.SDK.Network
                     }
                 },
 
-                ListConnections = this.webSocketClientList.WebSocketClients?.Select(x => x.ID == this.ID
+                ListConnections = clients?.Select(x => x.ID == this.ID
                     ? (object)WebSocketClientListAbstract.ConvertToJson(x)
                     : (object)new {
                         // Entries for other clients omit cryptoKey, so a client never receives
