@@ -32,6 +32,11 @@ public class ScriptsTests : IDisposable
         File.WriteAllText(Directory.CreateDirectory(dir + "site").FullName + "/index.html", "<p>home</p>");
         File.WriteAllText(Directory.CreateDirectory(dir + "site2").FullName + "/secret.html", "secret");
         var manager = new HttpHostManager("null", "null");
+        // A bound but idle listener takes its port.
+        var idle = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        idle.Start();
+        Assert.False(new HttpHost().CheckPortIsAvaliable(((System.Net.IPEndPoint)idle.LocalEndpoint).Port));
+        idle.Stop();
 
         MultiplyResponse started = manager.InstalizeProcess(dir + "site", "index.html");
         using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };

@@ -73,8 +73,7 @@ class HttpHost
     }
 
     /// <summary>
-    /// GetActiveTcpConnections lists connections, not listeners; a port counts as taken only while
-    /// some connection uses it locally.
+    /// A port counts as taken while some connection uses it locally or a listener is bound to it.
     /// </summary>
     public bool CheckPortIsAvaliable(int port) 
     {
@@ -84,6 +83,13 @@ class HttpHost
         foreach (TcpConnectionInformation connection in connections)
         {
             if (connection.LocalEndPoint.Port == port)
+            {
+                return false;
+            }
+        }
+        foreach (System.Net.IPEndPoint listener in properties.GetActiveTcpListeners())
+        {
+            if (listener.Port == port)
             {
                 return false;
             }

@@ -48,7 +48,7 @@ namespace TorviMex.sb.ATPI.Notyfication
     {
         protected override void OnLoad(EventArgs e)
         {
-
+            base.OnLoad(e);
         }
     }
 }
