@@ -1,6 +1,6 @@
 // Stand-in for the LibreHardwareMonitor sensor library (not the real one), so the project's code
 // builds and runs without the hardware device and its drivers. Written from the callers
-// (006_TorviMex/src/sb/SDK/Systems/SensorsInforamtion.cs and its UpdateVisitor), not from the
+// (TorviMex/sb/SDK/Systems/SensorsInforamtion.cs and its UpdateVisitor), not from the
 // maker's source: only the types and members that code calls or implements, with plain behaviour.
 //
 // A Computer lists the hardware registered on the stand-in, and nothing else: none unless a test
