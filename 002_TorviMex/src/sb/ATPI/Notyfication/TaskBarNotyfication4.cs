@@ -1,9 +1,0 @@
-namespace TorviMex.sb.ATPI.Notyfication
-{
-    internal class TaskBarNotyfication4
-    {
-        public void Dispose()
-        {
-        }
-    }
-}
