@@ -1,6 +1,6 @@
 // Stand-in for the NetFwTypeLib Windows Firewall COM interop types (not the real library), so the
 // project's code builds and runs without Windows COM. Written from the callers: the built
-// FirewallManager (001_TorviMexsb/src/SDK/FireWall) creates the rule and policy objects itself
+// FirewallManager (TorviMex/sb/SDK/FireWall) creates the rule and policy objects itself
 // through Type.GetTypeFromProgID("HNetCfg.FwRule"/"HNetCfg.FwPolicy2") + Activator and drives them
 // as `dynamic`, so the only types it names are these two enums. Their values are the ones the
 // Windows Firewall API documents, because they are handed to the COM objects on Windows.
