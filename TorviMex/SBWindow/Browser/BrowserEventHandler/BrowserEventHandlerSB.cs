@@ -115,8 +115,8 @@ namespace TorviMex.SBWindow.Browser.BrowserEventHandler
                 // the UI thread.
                 window.Dispatcher.BeginInvoke(new Action(async () =>
             {
-                var g = browser.browser.EvaluateScriptAsync(@"console.log('TorviMex ATPI V.1');");
-                var H = browser.browser.EvaluateScriptAsync(@"// Dodaj obsługę zatrzymywania otwierania pliku
+                browser.browser.EvaluateScriptAsync(@"console.log('TorviMex ATPI V.1');");
+                browser.browser.EvaluateScriptAsync(@"// Dodaj obsługę zatrzymywania otwierania pliku
             window.addEventListener('dragover', function(e) {
                 e.preventDefault();
             });
