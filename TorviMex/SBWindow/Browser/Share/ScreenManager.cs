@@ -23,9 +23,8 @@ namespace TorviMex.SBWindow.Browser.Share {
 
                     if (data != null) {
                         string position = data["activeScreenPosition"].ToString();
-                        int _x = -1;
-                        _x = int.Parse(position);
-                        this.ShowOnMonitor(_x, window);
+                        int monitor = int.Parse(position);
+                        this.ShowOnMonitor(monitor, window);
                     }
                 } catch (Exception e) {
                 }
