@@ -35,8 +35,8 @@ namespace TorviMex.SBWindow.EndApp
         private async void BackUP_Loaded(object sender, RoutedEventArgs e)
         {
             // The profile and temp folder paths come from this manager; only they are needed here.
-            var p = new InstalizeManager(null, false);
-            BackUpManger BackUpManger = new BackUpManger(p.GetProfileFolderPath(), p.GetProfileTempFolderPath());
+            var instalizeManager = new InstalizeManager(null, false);
+            BackUpManger BackUpManger = new BackUpManger(instalizeManager.GetProfileFolderPath(), instalizeManager.GetProfileTempFolderPath());
 
             // The bar starts indeterminate in the XAML and switches to 0..100 once checking
             // begins.
@@ -124,10 +124,10 @@ namespace TorviMex.SBWindow.EndApp
             Application.Current.Dispatcher.Invoke(() =>
             {
 
-                var wind = new TorviMexs();
+                var mainWindow = new TorviMexs();
 
-                wind.Owner = null;
-                wind.Show();
+                mainWindow.Owner = null;
+                mainWindow.Show();
 
                 var existingWindow = Application.Current.Windows.OfType<BackUp>().FirstOrDefault();
                 existingWindow?.Close();
@@ -136,7 +136,7 @@ namespace TorviMex.SBWindow.EndApp
 
                 // Set after the backup window closes so the shown window becomes the application's
                 // main window.
-                Application.Current.MainWindow = wind;
+                Application.Current.MainWindow = mainWindow;
 
             }
             );
