@@ -136,27 +136,27 @@ namespace TorviMex.sb.FileSystem
             try
             {
                 // For a drive root such as "C:\\" Parent is null, and so is the Parent field.
-                DirectoryInfo file = new DirectoryInfo(path);
+                DirectoryInfo directory = new DirectoryInfo(path);
                 SchemeDirInfo schemeDirInfo = new SchemeDirInfo
                 {
-                    Name = file.Name.ToString(),
-                    CreationTime = file.CreationTime.ToString(),
+                    Name = directory.Name.ToString(),
+                    CreationTime = directory.CreationTime.ToString(),
 
-                    CreationTimeUtc = file.CreationTimeUtc.ToString(),
+                    CreationTimeUtc = directory.CreationTimeUtc.ToString(),
 
-                    Exists = Convert.ToBoolean(file.Exists),
-                    Extension = file.Extension.ToString(),
-                    FullName = file.FullName.ToString(),
-                    LastAccessTime = file.LastAccessTime.ToString(),
+                    Exists = Convert.ToBoolean(directory.Exists),
+                    Extension = directory.Extension.ToString(),
+                    FullName = directory.FullName.ToString(),
+                    LastAccessTime = directory.LastAccessTime.ToString(),
 
-                    LastAccessTimeUtc = file.LastAccessTimeUtc.ToString(),
+                    LastAccessTimeUtc = directory.LastAccessTimeUtc.ToString(),
 
-                    LastWriteTime = file.LastWriteTime.ToString(),
+                    LastWriteTime = directory.LastWriteTime.ToString(),
 
-                    LastWriteTimeUtc = file.LastWriteTimeUtc.ToString(),
+                    LastWriteTimeUtc = directory.LastWriteTimeUtc.ToString(),
 
-                    Parent = file.Parent?.ToString(),
-                    Root = file.Root.ToString(),
+                    Parent = directory.Parent?.ToString(),
+                    Root = directory.Root.ToString(),
                 };
                 return schemeDirInfo;
             }
