@@ -91,7 +91,7 @@ namespace TorviMex.sb.FileSystem
             // Drive properties other than name, type and root throw on a drive that is not ready,
             // such as an empty card reader. That is why each one is guarded by IsReady and filled
             // with zero or "Unknown".
-            Array drives = DriveInfo.GetDrives().Select(drive =>
+            return DriveInfo.GetDrives().Select(drive =>
             {
                 try
                 {
@@ -100,12 +100,12 @@ namespace TorviMex.sb.FileSystem
                         Name = drive.Name,
                         Type = drive.DriveType.ToString(),
                         Format = drive.IsReady ? drive.DriveFormat : "Unknown",
-                        TotalSize = drive.IsReady ? Convert.ToInt64(drive.TotalSize) : 0,
-                        FreeSpace = drive.IsReady ? Convert.ToInt64(drive.TotalFreeSpace) : 0,
+                        TotalSize = drive.IsReady ? drive.TotalSize : 0,
+                        FreeSpace = drive.IsReady ? drive.TotalFreeSpace : 0,
                         IsReady = drive.IsReady,
                         Label = drive.IsReady ? drive.VolumeLabel : "Unknown",
                         Root = drive.RootDirectory.FullName,
-                        AvaliableSpace = drive.IsReady ? Convert.ToInt64(drive.AvailableFreeSpace) : 0
+                        AvaliableSpace = drive.IsReady ? drive.AvailableFreeSpace : 0
                     };
                 }
                 catch
@@ -126,8 +126,6 @@ namespace TorviMex.sb.FileSystem
                     };
                 }
             }).ToArray();
-
-            return drives;
         }
 
 
@@ -137,14 +135,14 @@ namespace TorviMex.sb.FileSystem
             {
                 // For a drive root such as "C:\\" Parent is null, and so is the Parent field.
                 DirectoryInfo directory = new DirectoryInfo(path);
-                SchemeDirInfo schemeDirInfo = new SchemeDirInfo
+                return new SchemeDirInfo
                 {
                     Name = directory.Name.ToString(),
                     CreationTime = directory.CreationTime.ToString(),
 
                     CreationTimeUtc = directory.CreationTimeUtc.ToString(),
 
-                    Exists = Convert.ToBoolean(directory.Exists),
+                    Exists = directory.Exists,
                     Extension = directory.Extension.ToString(),
                     FullName = directory.FullName.ToString(),
                     LastAccessTime = directory.LastAccessTime.ToString(),
@@ -158,7 +156,6 @@ namespace TorviMex.sb.FileSystem
                     Parent = directory.Parent?.ToString(),
                     Root = directory.Root.ToString(),
                 };
-                return schemeDirInfo;
             }
             catch (Exception ex)
             {
@@ -176,7 +173,7 @@ namespace TorviMex.sb.FileSystem
                 // Exists true.
                 FileInfo file = new FileInfo(path);
 
-                SchemeFileInfo schemeFileInfo = new SchemeFileInfo
+                return new SchemeFileInfo
                 {
                     Name = file.Name.ToString(),
                     CreationTime = file.CreationTime.ToString(),
@@ -187,11 +184,11 @@ namespace TorviMex.sb.FileSystem
 
                     DirectoryName = file.DirectoryName.ToString(),
 
-                    Exists = Convert.ToBoolean(file.Exists),
+                    Exists = file.Exists,
                     Extension = file.Extension.ToString(),
                     FullName = file.FullName.ToString(),
 
-                    IsReadOnly = Convert.ToBoolean(file.IsReadOnly),
+                    IsReadOnly = file.IsReadOnly,
                     LastAccessTime = file.LastAccessTime.ToString(),
 
                     LastAccessTimeUtc = file.LastAccessTimeUtc.ToString(),
@@ -203,7 +200,6 @@ namespace TorviMex.sb.FileSystem
 
                     Length = file.Length
                 };
-                return schemeFileInfo;
             }
             catch (Exception ex)
             {
