@@ -22,8 +22,7 @@ namespace TorviMex.sb.SDK.Instalize
         /// </summary>
         public string Get() {
             var sbData = dataStructure();
-            var fitter = ScriptBoulider(sbData);
-            return fitter.ToString();  
+            return ScriptBoulider(sbData);
         }
 
 
@@ -42,9 +41,9 @@ namespace TorviMex.sb.SDK.Instalize
                 new DataBoulider() { Name="SBName",Data = config.Name},
                 new DataBoulider() { Name="SBVersion",Data = config.Version},
                 new DataBoulider() { Name="SBVersionInt",Data = config.VersionInt},
-                new DataBoulider() { Name="SBCPScriptsPath",Data = NormalizeData(instalize.GetScriptFolderSBCP().ToString())},
+                new DataBoulider() { Name="SBCPScriptsPath",Data = NormalizeData(instalize.GetScriptFolderSBCP())},
                 new DataBoulider() { Name="UserInformation",Data = config.UserInformation},
-                new DataBoulider() { Name="AppsPath",Data = NormalizeData(instalize.GetScriptFolderApps().ToString())},
+                new DataBoulider() { Name="AppsPath",Data = NormalizeData(instalize.GetScriptFolderApps())},
                 new DataBoulider() { Name="UserInformationBoardID",Data = config.UserInformationBoardID},
 
             };
