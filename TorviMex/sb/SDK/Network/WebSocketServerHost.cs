@@ -26,13 +26,13 @@ namespace TorviMex.sb.SDK.Network
 
             this.Server = new WebSocketSharp.Server.WebSocketServer(port);
 
-            Func<WebSocketServers> fun = () =>
+            Func<WebSocketServers> createService = () =>
             {
                 return new WebSocketServers(browser, this.webSocketClientList);
                 
             };
             
-            this.Server.AddWebSocketService<WebSocketServers>("/", fun);
+            this.Server.AddWebSocketService<WebSocketServers>("/", createService);
 
             this.Server.Start();
             Console.WriteLine("WebSocket server started");
