@@ -94,9 +94,7 @@ namespace TorviMex.sb.SDK.Network
             try
             {
 
-                var json = JsonSerializer.Serialize(webSocketClientList.get(ID));
-
-                return json;
+                return JsonSerializer.Serialize(webSocketClientList.get(ID));
 
             }
             catch (Exception)
