@@ -17,17 +17,17 @@ namespace TorviMex.sb.SDK.Network
         {
             try
             {
-                var re = new Dictionary<dynamic, dynamic>();
+                var result = new Dictionary<dynamic, dynamic>();
 
-                re.Add("name", name);
-                re.Add("connection", connection);
-                re.Add("veriosn", veriosn);
+                result.Add("name", name);
+                result.Add("connection", connection);
+                result.Add("veriosn", veriosn);
 
-                re.Add("dataConnection", dataConnection);
+                result.Add("dataConnection", dataConnection);
 
-                re.Add("message", message);
+                result.Add("message", message);
 
-                return re;
+                return result;
             }
             catch (Exception e)
             {
