@@ -121,9 +121,9 @@ namespace TorviMex.sb.SDK.Profile
         public bool ValidateProfile(string path)
         {
             var dataFile = Path.Combine(path, ProfileDataFileName);
-            var imageFolder = Path.Combine(path, "Data");
+            var dataFolder = Path.Combine(path, "Data");
             
-            return File.Exists(dataFile) && Directory.Exists(imageFolder);
+            return File.Exists(dataFile) && Directory.Exists(dataFolder);
         }
 
         public void RemoveProfile(string path)
