@@ -79,15 +79,15 @@ namespace TorviMex.sb.SDK.Systems
                         }
                     }
                 }
-                foreach (var item4 in computer.Hardware)
+                foreach (var hardware in computer.Hardware)
                 {
-                    if (item4.HardwareType == HardwareType.Cpu)
+                    if (hardware.HardwareType == HardwareType.Cpu)
                     {
-                        item4.Update();
+                        hardware.Update();
                     }
-                    else if (item4.HardwareType == HardwareType.GpuNvidia || item4.HardwareType == HardwareType.GpuIntel)
+                    else if (hardware.HardwareType == HardwareType.GpuNvidia || hardware.HardwareType == HardwareType.GpuIntel)
                     {
-                        item4.Update();
+                        hardware.Update();
                     }
                 }
                 computer.Close();
@@ -217,7 +217,7 @@ namespace TorviMex.sb.SDK.Systems
                     subHardware.Update();
                     foreach (ISensor subSensor in subHardware.Sensors)
                     {
-                        SensorData data2 = new SensorData
+                        SensorData subSensorData = new SensorData
                         {
                             SensorType = subSensor.SensorType.ToString(),
                             HardwareType = item.HardwareType.ToString(),
@@ -226,7 +226,7 @@ namespace TorviMex.sb.SDK.Systems
                             Name = subSensor.Name,
                             Value = subSensor.Value ?? 0f
                         };
-                        items.Add(data2);
+                        items.Add(subSensorData);
                     }
                 }
             }
