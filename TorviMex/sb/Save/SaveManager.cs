@@ -88,11 +88,11 @@ namespace TorviMex.sb.Save
                     // With desarialize false the line is parsed into a JsonNode tree; with true it
                     // goes through JsonSerializer instead. Only the first line of the file is read
                     // either way.
-                    data = System.Text.Json.Nodes.JsonNode.Parse(this.data.ToString()) ?? null;
+                    data = System.Text.Json.Nodes.JsonNode.Parse(this.data.ToString());
                 }
                 else
                 {
-                    data = System.Text.Json.JsonSerializer.Deserialize<dynamic>(this.data.ToString()) ?? null;
+                    data = System.Text.Json.JsonSerializer.Deserialize<dynamic>(this.data.ToString());
                 }
 
                 // A JSON literal null gives the string "null", so callers can tell it apart from
