@@ -26,8 +26,7 @@ namespace TorviMex.sb.SDK.Network
         {
 
             // Returns an empty list, never null, so callers can enumerate it without a check.
-            List<TcpConnection> tcpConnections = new List<TcpConnection>();
-            return tcpConnections;
+            return new List<TcpConnection>();
         }
     }
 }
