@@ -8,8 +8,8 @@ namespace TorviMex.sb.SDK.Systems
         public static bool IsApplicationRunning(string processName) {
             // Names are given without ".exe". Any process with that name counts, including the
             // calling one.
-            var process = Process.GetProcessesByName(processName);
-            return process.Length > 0;
+            var processes = Process.GetProcessesByName(processName);
+            return processes.Length > 0;
         }
         public static bool IsTorviMexRunning()
         {
