@@ -277,8 +277,7 @@ namespace TorviMex.sb.SDK.Information
         /// <returns>Lista używanych portów TCP.</returns>
         public List<TcpConnection> GetUsedTcpPorts()
         {
-            List<TcpConnection> tcpConnections = TcpConnectionHelper.GetAllTcpConnections();
-            return tcpConnections;
+            return TcpConnectionHelper.GetAllTcpConnections();
         }
 
     

@@ -8,14 +8,12 @@ namespace TorviMex.sb.SDK.Systems
         {
             // Reads an environment variable, not the hardware, and returns null when SERIAL is
             // unset.
-            var motherboardIdObj = System.Environment.GetEnvironmentVariable("SERIAL");
-            return motherboardIdObj;
+            return System.Environment.GetEnvironmentVariable("SERIAL");
         }
         public static string GetMotherboardUUID()
         {
             // Also comes from the environment, and is null when UUID is unset.
-            var motherboardublicUUID = System.Environment.GetEnvironmentVariable("UUID");
-            return motherboardublicUUID;
+            return System.Environment.GetEnvironmentVariable("UUID");
         }
     }
 }
