@@ -23,89 +23,89 @@ class InstalizeSBWebData
     /// </summary>
     public string Get()
     {
-        var InstalizeManagers = new InstalizeManager();
+        var instalizeManager = new InstalizeManager();
 
-        var tet = new DataBoulider()
+        var jQuery = new DataBoulider()
         {
             Name = "jQuery",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\jquery.js"),
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\jquery.js"),
 
         };
 
-        var test1 = new DataBoulider()
+        var jQueryUI = new DataBoulider()
         {
             Name = "jQueryUI",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\jquery-ui.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\jquery-ui.js")
         };
 
-        var test2 = new DataBoulider()
+        var toastr = new DataBoulider()
         {
             Name = "Toastr",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\toastr.min.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\toastr.min.js")
         };
-        var test3 = new DataBoulider()
+        var materializeCore = new DataBoulider()
         {
             Name = "MaterializeCore",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\materialize.min.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\materialize.min.js")
         };
-        var test4 = new DataBoulider()
+        var materialIcon = new DataBoulider()
         {
             Name = "MaterialIcon",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\material-icons.css")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\material-icons.css")
         };
-        var test6 = new DataBoulider()
+        var fluentuiIcon = new DataBoulider()
         {
             Name = "Fluentui Icon",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\latest-icons.min.css")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\latest-icons.min.css")
         };
-        var test7 = new DataBoulider()
+        var particle = new DataBoulider()
         {
             Name = "Particle",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\background.min.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\background.min.js")
         };
-        var test8 = new DataBoulider()
+        var slidingImage = new DataBoulider()
         {
             Name = "slidingImage",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\lib\\SlideImage.min.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\lib\\SlideImage.min.js")
         };
-        var test9 = new DataBoulider()
+        var sbWebFileManagement = new DataBoulider()
         {
             Name = "SBWebFileManagement",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\WebScript\\SBFileManagement.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\WebScript\\SBFileManagement.js")
         };
 
-        var test10 = new DataBoulider()
+        var sbWebConsole = new DataBoulider()
         {
             Name = "SBWebConsole",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\WebScript\\SBConsole.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\WebScript\\SBConsole.js")
         };
-        var test11 = new DataBoulider()
+        var toggleSwitch = new DataBoulider()
         {
             Name = "Toggleswitch",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\WebScript\\toggleswitch.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\WebScript\\toggleswitch.js")
         };
-        var test12 = new DataBoulider()
+        var slider = new DataBoulider()
         {
             Name = "Slider",
-            Data = File.ReadAllText(InstalizeManagers.GetAplicationPath() + "Web\\script\\SB\\WebScript\\rangevalue.js")
+            Data = File.ReadAllText(instalizeManager.GetAplicationPath() + "Web\\script\\SB\\WebScript\\rangevalue.js")
         };
 
         // Eleven entries; the anonymous-type member names, not the Name values, become the JSON
         // keys, e.g. FluentuiIcon for "Fluentui Icon".
         var text = JsonConvert.SerializeObject(new
         {
-            jQueryScript = tet,
-            jQueryUIScript = test1,
-            ToastScript = test2,
-            MaterializeScript = test3,
-            MaterialIcon = test4,
-            FluentuiIcon = test6,
-            ParticleScript = test7,
-            SlideImage = test8,
-            SBFileManagement = test9,
-            SBConsole = test10,
-            ToggleSwitch = test11,
-            SlideRange = test12,
+            jQueryScript = jQuery,
+            jQueryUIScript = jQueryUI,
+            ToastScript = toastr,
+            MaterializeScript = materializeCore,
+            MaterialIcon = materialIcon,
+            FluentuiIcon = fluentuiIcon,
+            ParticleScript = particle,
+            SlideImage = slidingImage,
+            SBFileManagement = sbWebFileManagement,
+            SBConsole = sbWebConsole,
+            ToggleSwitch = toggleSwitch,
+            SlideRange = slider,
         }, Newtonsoft.Json.Formatting.Indented);
 
         return text;
