@@ -92,7 +92,7 @@ class InstalizeSBWebData
 
         // Eleven entries; the anonymous-type member names, not the Name values, become the JSON
         // keys, e.g. FluentuiIcon for "Fluentui Icon".
-        var text = JsonConvert.SerializeObject(new
+        return JsonConvert.SerializeObject(new
         {
             jQueryScript = jQuery,
             jQueryUIScript = jQueryUI,
@@ -107,8 +107,6 @@ class InstalizeSBWebData
             ToggleSwitch = toggleSwitch,
             SlideRange = slider,
         }, Newtonsoft.Json.Formatting.Indented);
-
-        return text;
     }
 
     public class DataBoulider
