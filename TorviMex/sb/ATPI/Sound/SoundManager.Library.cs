@@ -20,8 +20,7 @@ class SoundManager
 
     public float GetSystemVolume()
     {
-        float test = 5;
-        return test;
+        return 5;
     }
 
     public bool MuteUnmute(bool muteUnmute)

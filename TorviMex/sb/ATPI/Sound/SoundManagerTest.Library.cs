@@ -23,13 +23,11 @@ class SoundManagerTest
 
     public int GetApplicationVolume(string applicationName)
     {
-        int test = 5;
-        return test;
+        return 5;
     }
 
     public int GetSystemVolume()
     {
-        int test = 5;
-        return test;
+        return 5;
     }
 }
