@@ -12,59 +12,45 @@ class InstalizeManager
 {
     public string GetAppDataPath()
     {
-        string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-
-        return appDataPath;
+        return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
     }
 
     public string GetPathAplicationRun()
     {
-        string AppDataPath = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\Rentetro";
-
-        return $"{AppDataPath}";
+        return $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\Rentetro";
     }
 
     public string GetProfilerPathAplicationRun()
     {
         // No trailing separator, unlike GetProfilePath.
-        string profilePath = GetPathAplicationRun() + "\\" + "Profile";
-
-        return profilePath;
+        return GetPathAplicationRun() + "\\" + "Profile";
     }
 
     public string GetScriptFolderSBCP()
     {
-        var path = GetDataPath() + "\\Rentetro\\apps\\RentetroScreenSharing";
-
-        return path;
+        return GetDataPath() + "\\Rentetro\\apps\\RentetroScreenSharing";
     }
 
     public string GetScriptFolderApps()
     {
-        var path = GetScriptFolderSBCP() + "\\apps";
-
-        return path;
+        return GetScriptFolderSBCP() + "\\apps";
     }
 
     public string GetDataPath()
     {
-        return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData); ;
+        return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
     }
 
     public string GetProfilePath()
     {
         // Ends with a backslash so a name can be appended directly, as GetProfileTempFolderPath
         // does.
-        string savePath = GetPathAplicationRun() + "\\" + "Profile\\";
-
-        return savePath;
+        return GetPathAplicationRun() + "\\" + "Profile\\";
     }
 
     public string GetRentetroFolderPath()
     {
-        string AppDataPath = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\Rentetro";
-
-        return $"{AppDataPath}";
+        return $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\Rentetro";
     }
 
     public string GetProfileFolderPath()
