@@ -13,7 +13,7 @@ class SBFolderAplication
     /// </summary>
     public List<string> get()
     {
-        List<string> directories_none = new List<string>();
+        List<string> files = new List<string>();
         InstalizeManager installizeManger = new();
         Logging logging = new();
 
@@ -27,11 +27,11 @@ class SBFolderAplication
 
             for (int i = 0;  i < directories.Length; i++)
             {
-                var directoriess = Directory.GetFiles(directories[i]);
+                var directoryFiles = Directory.GetFiles(directories[i]);
 
-                foreach (string file in directoriess)
+                foreach (string file in directoryFiles)
                 {
-                    directories_none.Add(file);
+                    files.Add(file);
                 }
             }
 
@@ -41,7 +41,7 @@ class SBFolderAplication
             logging.Error(ex.Message);
         }
 
-        return directories_none;
+        return files;
     }
 
     public double version()
