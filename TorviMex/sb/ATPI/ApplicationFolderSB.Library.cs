@@ -17,9 +17,9 @@ public class ApplicationFolderSB
 
         try
         {
-            string appDataPath = installizeManger.GetAplicationPath();
+            string applicationPath = installizeManger.GetAplicationPath();
 
-            string[] directories = Directory.GetDirectories(appDataPath);
+            string[] directories = Directory.GetDirectories(applicationPath);
 
             Console.WriteLine("Directories in the Application folder:");
             foreach (string dir in directories)
