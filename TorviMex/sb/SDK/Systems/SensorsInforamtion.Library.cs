@@ -153,9 +153,7 @@ class SensorsInforamtion
             SensorsInforamtion infomartion = new SensorsInforamtion();
 
             var sensorDataList = infomartion.GetObject();
-            var result = JsonConvert.SerializeObject(sensorDataList);
-
-            return result;
+            return JsonConvert.SerializeObject(sensorDataList);
         }
     }
 
