@@ -26,12 +26,11 @@ class WindowExternals : MultiplyResponseScreen
     /// </summary>
     public MultiplyResponseScreen GetAllScreen()
     {
-        var screen = System.Windows.Forms.Screen.AllScreens;
         return new()
         {
             Success = true,
-            Result = screen
-        }; ;
+            Result = System.Windows.Forms.Screen.AllScreens
+        };
     }
 
     public void MaximizeToFirstMonitor()
