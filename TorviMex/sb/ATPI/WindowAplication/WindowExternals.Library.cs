@@ -53,9 +53,9 @@ class WindowExternals : MultiplyResponseScreen
 
     public void GetActiveScreen()
     {
-        var screen = WindowExternal.GetActiveScreen();
+        var activeWindow = WindowExternal.GetActiveScreen();
         // Shows the window's ToString, which for a Window is typically its type name.
-        System.Windows.MessageBox.Show($"{screen.ToString()}");
+        System.Windows.MessageBox.Show($"{activeWindow.ToString()}");
     }
 
     public bool SaveData(string data)
