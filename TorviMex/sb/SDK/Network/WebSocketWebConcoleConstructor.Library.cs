@@ -45,7 +45,6 @@ public class WebSocketWebConcoleConstructor
     {
         // Yields a JObject, JArray or primitive, null for the text "null", and throws
         // JsonReaderException on malformed input.
-        var result = JsonConvert.DeserializeObject <dynamic> (data);
-        return result;
+        return JsonConvert.DeserializeObject <dynamic> (data);
     }
 }
