@@ -33,10 +33,10 @@ public class WebSocketServers : WebSocketBehavior
     protected override async void OnOpen()
     {
         // Null for an unknown ID, which gives the new entry a null Name.
-        var list = webSocketClientList.get(ID);
+        var client = webSocketClientList.get(ID);
 
         // CryptoKey starts as the literal text "NULL" and IPPORT as empty.
-        webSocketClientList.Add(ID,"NULL",Context.UserEndPoint.Address.ToString(), Context.UserEndPoint.Port.ToString(), "", list?.Name, this);
+        webSocketClientList.Add(ID,"NULL",Context.UserEndPoint.Address.ToString(), Context.UserEndPoint.Port.ToString(), "", client?.Name, this);
 
         // getDataList encodes twice, so the script receives a JSON string literal rather than an
         // object.
