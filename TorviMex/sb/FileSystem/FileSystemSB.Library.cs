@@ -55,16 +55,16 @@ class FileSystemSB
         // The result is discarded; the call only makes a missing or inaccessible path throw early.
         System.IO.File.GetAttributes(path);
 
-        var files = new FileInfo(path);
+        var fileInfo = new FileInfo(path);
         return new(this, new() { 
-            AccessTime = files.LastAccessTime,
-            Directory = files.Directory,
-            Extension = files.Extension,
-            FullName = files.FullName,
-            Name = files.Name,
-            Exists = files.Exists,
-            IsReadOnly = files.IsReadOnly,
-            Size = files.Length,
+            AccessTime = fileInfo.LastAccessTime,
+            Directory = fileInfo.Directory,
+            Extension = fileInfo.Extension,
+            FullName = fileInfo.FullName,
+            Name = fileInfo.Name,
+            Exists = fileInfo.Exists,
+            IsReadOnly = fileInfo.IsReadOnly,
+            Size = fileInfo.Length,
         });
     }
 
