@@ -54,8 +54,6 @@ class HttpHost
     /// </summary>
     public MultiplyResponse KillNodeProcesAsync(int port)
     {
-        MultiplyResponse response = new MultiplyResponse();
-
         IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
         System.Net.IPEndPoint[] connections = properties.GetActiveTcpListeners();
 
