@@ -55,11 +55,11 @@ class HttpHost
     public MultiplyResponse KillNodeProcesAsync(int port)
     {
         IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-        System.Net.IPEndPoint[] connections = properties.GetActiveTcpListeners();
+        System.Net.IPEndPoint[] listeners = properties.GetActiveTcpListeners();
 
-        foreach (System.Net.IPEndPoint connection in connections)
+        foreach (System.Net.IPEndPoint listener in listeners)
         {
-            if (connection.Port == port)
+            if (listener.Port == port)
             {
                 // Disposing the Node service kills its process, and the server on the port with it.
                 NodeSBProcess.Dispose();
