@@ -50,9 +50,9 @@ public class WebSocketClientList
 
     public bool Contains(string ID) 
     {   
-        foreach(var id in WebSocketClients)
+        foreach(var client in WebSocketClients)
         {
-            if (id.ID == ID)
+            if (client.ID == ID)
             {
                 return true;
             }
@@ -65,11 +65,11 @@ public class WebSocketClientList
     /// </summary>
     public WebSocketClientListAbstract get(string ID)
     {
-        foreach (var id in WebSocketClients)
+        foreach (var client in WebSocketClients)
         {
-            if (id.ID == ID)
+            if (client.ID == ID)
             {
-                return id;
+                return client;
             }
         }
 
