@@ -109,7 +109,7 @@ namespace TorviMex.sb.SDK.BackUp
             List<string> get = new FileSystemSB().ScanSB(Profile);
 
             // The ProgressBarManager is built on the UI thread and is not kept.
-            await Application.Current.Dispatcher.InvokeAsync(() => { new ProgressBarManager() { MaxValueBar = get.Count, fm = (ProgressBar)progressBar, updateStatus = (Label)updateStatus }; });
+            await Application.Current.Dispatcher.InvokeAsync(() => { new ProgressBarManager() { MaxValueBar = get.Count, fm = progressBar, updateStatus = updateStatus }; });
 
             for (int i = 0; i < get.Count; ++i)
             {
