@@ -106,18 +106,18 @@ namespace TorviMex.sb.SDK.BackUp
 
             // The file list is fetched again, so it may differ from the list that was
             // size-checked.
-            List<string> get = new FileSystemSB().ScanSB(Profile);
+            List<string> fileList = new FileSystemSB().ScanSB(Profile);
 
             // The ProgressBarManager is built on the UI thread and is not kept.
-            await Application.Current.Dispatcher.InvokeAsync(() => { new ProgressBarManager() { MaxValueBar = get.Count, fm = progressBar, updateStatus = updateStatus }; });
+            await Application.Current.Dispatcher.InvokeAsync(() => { new ProgressBarManager() { MaxValueBar = fileList.Count, fm = progressBar, updateStatus = updateStatus }; });
 
-            for (int i = 0; i < get.Count; ++i)
+            for (int i = 0; i < fileList.Count; ++i)
             {
-                copyFile(get[i], backUpFolder.FullName + get[i].Replace(Profile, ""));
+                copyFile(fileList[i], backUpFolder.FullName + fileList[i].Replace(Profile, ""));
 
                 ProgressBarDifference += 1;
 
-                var file = get[i];
+                var file = fileList[i];
 
                 await Application.Current.Dispatcher.InvokeAsync(() => {
                     if (fileName != null) {
@@ -211,11 +211,11 @@ namespace TorviMex.sb.SDK.BackUp
         // Restore content from the BackUp into the profile; progress gets each file and the percent done
         public bool RestoreBackUp(Action<string, int> progress = null)
         {
-            List<string> get = new FileSystemSB().ScanSB(BackUpPath);
-            for (int i = 0; i < get.Count; ++i)
+            List<string> fileList = new FileSystemSB().ScanSB(BackUpPath);
+            for (int i = 0; i < fileList.Count; ++i)
             {
-                copyFile(get[i], Path + get[i].Replace(BackUpPath, ""));
-                progress?.Invoke(get[i], (i + 1) * 100 / get.Count);
+                copyFile(fileList[i], Path + fileList[i].Replace(BackUpPath, ""));
+                progress?.Invoke(fileList[i], (i + 1) * 100 / fileList.Count);
             }
             return true;
         }
