@@ -73,8 +73,7 @@ namespace TorviMex.sb.SDK.Network {
             if (this.WebSocketClients == null) {
                 return null;
             }
-            WebSocketClientListAbstract value = this.WebSocketClients.Find(x => x.ID == ID);
-            return value;
+            return this.WebSocketClients.Find(x => x.ID == ID);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
