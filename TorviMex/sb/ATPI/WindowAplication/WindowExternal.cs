@@ -15,67 +15,64 @@ namespace TorviMex.sb.ATPI.WindowAplication
         public static void MaximizeToFirstMonitor(System.Windows.Window window)
         {
             Forms.Screen myHomeMonitor = Forms.Screen.AllScreens[0];
-            System.Windows.Window myForm = window;
 
             double pixelsPerDip;
             // The window must already have a handle, because a zero handle gives the desktop DPI.
-            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(myForm).Handle))
+            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(window).Handle))
             {
                 // 96 DPI is scale 1.0. For example, at 144 DPI a 2880-pixel width becomes 1920
                 // DIPs.
                 pixelsPerDip = graphics.DpiX / 96.0;
             }
 
-            myForm.Left = myHomeMonitor.WorkingArea.Left / pixelsPerDip;
-            myForm.Top = myHomeMonitor.WorkingArea.Top / pixelsPerDip;
-            myForm.Height = myHomeMonitor.WorkingArea.Height / pixelsPerDip;
-            myForm.Width = myHomeMonitor.WorkingArea.Width / pixelsPerDip;
+            window.Left = myHomeMonitor.WorkingArea.Left / pixelsPerDip;
+            window.Top = myHomeMonitor.WorkingArea.Top / pixelsPerDip;
+            window.Height = myHomeMonitor.WorkingArea.Height / pixelsPerDip;
+            window.Width = myHomeMonitor.WorkingArea.Width / pixelsPerDip;
 
             // Maximized is set last, so the size set above becomes the restore size on this
             // monitor.
-            if (myForm.WindowState != WindowState.Maximized)
-                myForm.WindowState = WindowState.Maximized;
+            if (window.WindowState != WindowState.Maximized)
+                window.WindowState = WindowState.Maximized;
         }
 
         public static void MaximizeToSecondMonitor(System.Windows.Window window) {
             // Falls back to the first monitor when only one is present.
             Forms.Screen myHomeMonitor = Forms.Screen.AllScreens.Length > 1 ? Forms.Screen.AllScreens[1] : Forms.Screen.AllScreens[0];
-            System.Windows.Window myForm = window;
 
             double pixelsPerDip;
-            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(myForm).Handle))
+            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(window).Handle))
             {
                 pixelsPerDip = graphics.DpiX / 96.0;
             }
 
-            myForm.Left = myHomeMonitor.WorkingArea.Left / pixelsPerDip;
-            myForm.Top = myHomeMonitor.WorkingArea.Top / pixelsPerDip;
-            myForm.Height = myHomeMonitor.WorkingArea.Height / pixelsPerDip;
-            myForm.Width = myHomeMonitor.WorkingArea.Width / pixelsPerDip;
+            window.Left = myHomeMonitor.WorkingArea.Left / pixelsPerDip;
+            window.Top = myHomeMonitor.WorkingArea.Top / pixelsPerDip;
+            window.Height = myHomeMonitor.WorkingArea.Height / pixelsPerDip;
+            window.Width = myHomeMonitor.WorkingArea.Width / pixelsPerDip;
 
-            if (myForm.WindowState != WindowState.Maximized)
-                myForm.WindowState = WindowState.Maximized;
+            if (window.WindowState != WindowState.Maximized)
+                window.WindowState = WindowState.Maximized;
         }
 
         public static void ShowOnMonitor(int monitor, System.Windows.Window window)
         {
             // Throws IndexOutOfRangeException when monitor is not a valid index.
             Forms.Screen Monitors = Forms.Screen.AllScreens[monitor];
-            System.Windows.Window Window = window;
 
             double pixelsPerDip;
-            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(Window).Handle))
+            using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(window).Handle))
             {
                 pixelsPerDip = graphics.DpiX / 96.0;
             }
 
-            Window.Left = Monitors.WorkingArea.Left / pixelsPerDip;
-            Window.Top = Monitors.WorkingArea.Top / pixelsPerDip;
-            Window.Height = Monitors.WorkingArea.Height / pixelsPerDip;
-            Window.Width = Monitors.WorkingArea.Width / pixelsPerDip;
+            window.Left = Monitors.WorkingArea.Left / pixelsPerDip;
+            window.Top = Monitors.WorkingArea.Top / pixelsPerDip;
+            window.Height = Monitors.WorkingArea.Height / pixelsPerDip;
+            window.Width = Monitors.WorkingArea.Width / pixelsPerDip;
 
-            if (Window.WindowState != WindowState.Maximized)
-                Window.WindowState = WindowState.Maximized;
+            if (window.WindowState != WindowState.Maximized)
+                window.WindowState = WindowState.Maximized;
         }
 
         public static Forms.Screen[] GetAllScreen()
