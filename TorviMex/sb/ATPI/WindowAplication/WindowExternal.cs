@@ -58,7 +58,7 @@ namespace TorviMex.sb.ATPI.WindowAplication
         public static void ShowOnMonitor(int monitor, System.Windows.Window window)
         {
             // Throws IndexOutOfRangeException when monitor is not a valid index.
-            Forms.Screen Monitors = Forms.Screen.AllScreens[monitor];
+            Forms.Screen screen = Forms.Screen.AllScreens[monitor];
 
             double pixelsPerDip;
             using (Graphics graphics = Graphics.FromHwnd(new WindowInteropHelper(window).Handle))
@@ -66,10 +66,10 @@ namespace TorviMex.sb.ATPI.WindowAplication
                 pixelsPerDip = graphics.DpiX / 96.0;
             }
 
-            window.Left = Monitors.WorkingArea.Left / pixelsPerDip;
-            window.Top = Monitors.WorkingArea.Top / pixelsPerDip;
-            window.Height = Monitors.WorkingArea.Height / pixelsPerDip;
-            window.Width = Monitors.WorkingArea.Width / pixelsPerDip;
+            window.Left = screen.WorkingArea.Left / pixelsPerDip;
+            window.Top = screen.WorkingArea.Top / pixelsPerDip;
+            window.Height = screen.WorkingArea.Height / pixelsPerDip;
+            window.Width = screen.WorkingArea.Width / pixelsPerDip;
 
             if (window.WindowState != WindowState.Maximized)
                 window.WindowState = WindowState.Maximized;
