@@ -50,16 +50,13 @@ namespace TorviMex.sb.FileSystem
 
         public DirectoryInfo[] ScanAllDir(string path, string pattern = "*", SearchOption option = SearchOption.TopDirectoryOnly)
         {
-            DirectoryInfo[] directories = new DirectoryInfo(path).GetDirectories(pattern, option);
-            return directories;
+            return new DirectoryInfo(path).GetDirectories(pattern, option);
         }
 
         //Get All Drives
         public Array GetDrivesInfo()
         {
-            DriveInfo[] sb = DriveInfo.GetDrives();
-
-            return sb;
+            return DriveInfo.GetDrives();
         }
 
         //Get Dir INFO
