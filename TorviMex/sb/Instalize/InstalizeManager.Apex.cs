@@ -196,9 +196,7 @@ namespace TorviMex.sb.Instalize
             {
                 // Combining these strings cannot throw, so the catch is unreachable unless a Page
                 // member throws.
-                string s = $"{GetFullAplicationPath()}\\{Page.SESSION_FOLDER}\\{Page.SESSION_STORE_FOLDER}";
-
-                return s;
+                return $"{GetFullAplicationPath()}\\{Page.SESSION_FOLDER}\\{Page.SESSION_STORE_FOLDER}";
             }
             catch (Exception e) { return new ExceptionSBManager(new ReportExceptionArgs() { exception = e }).JsonError; }
         }
