@@ -22,15 +22,15 @@ namespace TorviMex.sb.FileSystem
 
         public List<string> ScanFile(string path,string scheme = "*.*",SearchOption option = SearchOption.TopDirectoryOnly)
         {
-            List<string> sb = new List<string>();
+            List<string> files = new List<string>();
 
             // Lists the files of path that match scheme, in its subfolders too when option says so.
-            foreach (string subdirectory in Directory.GetFiles(path, scheme, option))
+            foreach (string file in Directory.GetFiles(path, scheme, option))
             {
-                sb.Add(subdirectory);
+                files.Add(file);
             }
 
-            return sb;
+            return files;
         }
 
         /// <summary>
@@ -38,14 +38,14 @@ namespace TorviMex.sb.FileSystem
         /// </summary>
         public List<string> ScanDir(string path, string regexp = "*")
         {
-            List<string> sb = new List<string>();
+            List<string> subdirectories = new List<string>();
 
             foreach (string subdirectory in Directory.GetDirectories(path))
             {
-                sb.Add(subdirectory);
+                subdirectories.Add(subdirectory);
             }
 
-            return sb;
+            return subdirectories;
         }
 
         public DirectoryInfo[] ScanAllDir(string path, string pattern = "*", SearchOption option = SearchOption.TopDirectoryOnly)
