@@ -46,7 +46,7 @@ namespace TorviMex.sb.SDK.HTTPHost
                 // The key variable is set right after the service is created, before the script
                 // call that uses it.
                 StaticNodeJSService.SetEnvironmentVariable("key", Page.Hash);
-                if (await node.InvokeFromFileAsync<bool>(path, "api.js", (object[])new[] { homeFile, Page.Hash })) {
+                if (await node.InvokeFromFileAsync<bool>(path, "api.js", new[] { homeFile, Page.Hash })) {
                     // Keeps the service only when api.js returns true; on false the newly created
                     // service is disposed, which ends its process.
                     NodeSBProcess = node;
@@ -88,7 +88,7 @@ namespace TorviMex.sb.SDK.HTTPHost
                 // Returns false when no process was started, so shutdown is not attempted.
                 if (this.NodeSBProcess == null) { return false; }
 
-                return await this.NodeSBProcess.InvokeFromFileAsync<bool>(AppDomain.CurrentDomain.BaseDirectory + "node_shutdown.js", "StopSB", (object[])new[] { Page.Hash });
+                return await this.NodeSBProcess.InvokeFromFileAsync<bool>(AppDomain.CurrentDomain.BaseDirectory + "node_shutdown.js", "StopSB", new[] { Page.Hash });
             });
 
             wait.Wait();
